@@ -1,0 +1,583 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using ProtoBuf.Serializers;
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+    public sealed partial class BridgeConstructorSerializer : TypeModel {
+        /// <summary>
+        /// Reads one SerializedParticleSystem up to the end of the current sub-item. When
+        /// ____result is non-null it is filled in place, and fields absent from the data keep their
+        /// current values.
+        /// </summary>
+        private static TordeRel.Replay.TordeRelReplay.SerializedParticleSystem Read(TordeRel.Replay.TordeRelReplay.SerializedParticleSystem ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        // The instance is created lazily on the first field of any kind, known or
+                        // unknown. It is registered with the reader through NoteObject before any
+                        // of its fields are filled.
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
+                        source.SkipField();
+                        break;
+                    case 1:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
+                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> particlesKeyframes = ____result.particlesKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> list = particlesKeyframes;
+                        if (particlesKeyframes == null)
+                            particlesKeyframes = new List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe>();
+                        int fieldNumber = source.FieldNumber;
+                        // Consumes every consecutive element tagged with this field number. If
+                        // more elements of the same field appear later, after some other field,
+                        // this case runs again and appends to the list stored by the first pass.
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> particlesKeyframes1 = particlesKeyframes;
+                            TordeRel.Replay.TordeRelReplay.ParticlesKeyframe key = new TordeRel.Replay.TordeRelReplay.ParticlesKeyframe();
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            TordeRel.Replay.TordeRelReplay.ParticlesKeyframe instance = Read(key, source);
+                            ProtoReader.EndSubItem(token, source);
+                            particlesKeyframes1.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber));
+                        // If the object already had a list, the items were appended to it in place
+                        // and nothing is assigned. Only a list created above is stored on the
+                        // object. A repeated field therefore merges into existing content rather
+                        // than replacing it.
+                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> keyframes = (object)list == (object)particlesKeyframes ? null : particlesKeyframes;
+                        if (keyframes != null)
+                            ____result.particlesKeyframes = keyframes;
+                        break;
+                }
+            // A message with no fields never enters the switch, so the instance is created here.
+            // Callers therefore always get a non-null result, even for empty input.
+            if (____result == null)
+                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
+            return ____result;
+        }
+        private static TordeRel.Replay.TordeRelReplay.SerializedRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedRenderer ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        source.SkipField();
+                        break;
+                    case 1:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> isEnabledKeyframes = ____result.isEnabledKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> list1 = isEnabledKeyframes;
+                        if (isEnabledKeyframes == null)
+                            isEnabledKeyframes = new List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe>();
+                        int fieldNumber1 = source.FieldNumber;
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> booleanKeyframes = isEnabledKeyframes;
+                            TordeRel.Replay.TordeRelReplay.BooleanKeyframe key = new TordeRel.Replay.TordeRelReplay.BooleanKeyframe();
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            TordeRel.Replay.TordeRelReplay.BooleanKeyframe instance = Read(key, source);
+                            ProtoReader.EndSubItem(token, source);
+                            booleanKeyframes.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber1));
+                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> keyframes1 = (object)list1 == (object)isEnabledKeyframes ? null : isEnabledKeyframes;
+                        if (keyframes1 != null)
+                            ____result.isEnabledKeyframes = keyframes1;
+                        break;
+                    case 2:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        // Read as a plain varint. When the writer left the field out because it
+                        // was 65535, this line never runs.
+                        ____result.lightmapIndex = source.ReadInt32();
+                        break;
+                    case 3:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        TordeRel.Replay.TordeRelReplay.SerializedVector4 lightmapScaleOffset = ____result.lightmapScaleOffset;
+                        SubItemToken token1 = ProtoReader.StartSubItem(source);
+                        // The current scale-offset is handed to Read and the returned value is
+                        // stored back. Components absent from the data keep the values the field
+                        // already held.
+                        TordeRel.Replay.TordeRelReplay.SerializedVector4 obj = Read(lightmapScaleOffset, source);
+                        ProtoReader.EndSubItem(token1, source);
+                        TordeRel.Replay.TordeRelReplay.SerializedVector4 serializedVector4 = obj;
+                        ____result.lightmapScaleOffset = serializedVector4;
+                        break;
+                }
+            if (____result == null)
+                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+            return ____result;
+        }
+        private static TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
+                        source.SkipField();
+                        break;
+                    case 1:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
+                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> blendShapes = ____result.blendShapes;
+                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> list = blendShapes;
+                        if (blendShapes == null)
+                            blendShapes = new List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape>();
+                        int fieldNumber = source.FieldNumber;
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> serializedBlendShapes = blendShapes;
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            // Null is passed instead of a fresh instance, so the nested Read has
+                            // to create each blend shape itself. The other keyframe lists
+                            // construct the element before reading into it.
+                            TordeRel.Replay.TordeRelReplay.SerializedBlendShape instance = Read((TordeRel.Replay.TordeRelReplay.SerializedBlendShape)null, source);
+                            ProtoReader.EndSubItem(token, source);
+                            serializedBlendShapes.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber));
+                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> shapes = (object)list == (object)blendShapes ? null : blendShapes;
+                        if (shapes != null)
+                            ____result.blendShapes = shapes;
+                        break;
+                }
+            if (____result == null)
+                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
+            return ____result;
+        }
+        /// <summary>
+        /// Positions, rotations and scales are three independent repeated fields. Their keyframe
+        /// counts need not match, and each list merges into any list already present.
+        /// </summary>
+        private static TordeRel.Replay.TordeRelReplay.SerializedTransform Read(TordeRel.Replay.TordeRelReplay.SerializedTransform ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        source.SkipField();
+                        break;
+                    case 1:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes = ____result.positionKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> list1 = positionKeyframes;
+                        if (positionKeyframes == null)
+                            positionKeyframes = new List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe>();
+                        int fieldNumber1 = source.FieldNumber;
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes1 = positionKeyframes;
+                            TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe key = new TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe();
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe instance = Read(key, source);
+                            ProtoReader.EndSubItem(token, source);
+                            positionKeyframes1.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber1));
+                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> keyframes1 = (object)list1 == (object)positionKeyframes ? null : positionKeyframes;
+                        if (keyframes1 != null)
+                            ____result.positionKeyframes = keyframes1;
+                        break;
+                    case 2:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> rotationKeyframes = ____result.rotationKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> list2 = rotationKeyframes;
+                        if (rotationKeyframes == null)
+                            rotationKeyframes = new List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe>();
+                        int fieldNumber2 = source.FieldNumber;
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> quaternionKeyframes = rotationKeyframes;
+                            TordeRel.Replay.TordeRelReplay.QuaternionKeyframe key = new TordeRel.Replay.TordeRelReplay.QuaternionKeyframe();
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            TordeRel.Replay.TordeRelReplay.QuaternionKeyframe instance = Read(key, source);
+                            ProtoReader.EndSubItem(token, source);
+                            quaternionKeyframes.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber2));
+                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> keyframes2 = (object)list2 == (object)rotationKeyframes ? null : rotationKeyframes;
+                        if (keyframes2 != null)
+                            ____result.rotationKeyframes = keyframes2;
+                        break;
+                    case 3:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> scaleKeyframes = ____result.scaleKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> list3 = scaleKeyframes;
+                        if (scaleKeyframes == null)
+                            scaleKeyframes = new List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe>();
+                        int fieldNumber3 = source.FieldNumber;
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> vector3Keyframes = scaleKeyframes;
+                            TordeRel.Replay.TordeRelReplay.Vector3Keyframe key = new TordeRel.Replay.TordeRelReplay.Vector3Keyframe();
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            TordeRel.Replay.TordeRelReplay.Vector3Keyframe instance = Read(key, source);
+                            ProtoReader.EndSubItem(token, source);
+                            vector3Keyframes.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber3));
+                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> keyframes3 = (object)list3 == (object)scaleKeyframes ? null : scaleKeyframes;
+                        if (keyframes3 != null)
+                            ____result.scaleKeyframes = keyframes3;
+                        break;
+                }
+            if (____result == null)
+                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+            return ____result;
+        }
+        private static TordeRel.Replay.TordeRelReplay.SerializedUiText Read(TordeRel.Replay.TordeRelReplay.SerializedUiText ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
+                        source.SkipField();
+                        break;
+                    case 1:
+                        if (____result == null)
+                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
+                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> textKeyframes = ____result.textKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> list = textKeyframes;
+                        if (textKeyframes == null)
+                            textKeyframes = new List<TordeRel.Replay.TordeRelReplay.StringKeyframe>();
+                        int fieldNumber = source.FieldNumber;
+                        do
+                        {
+                            List<TordeRel.Replay.TordeRelReplay.StringKeyframe> stringKeyframes = textKeyframes;
+                            TordeRel.Replay.TordeRelReplay.StringKeyframe key = new TordeRel.Replay.TordeRelReplay.StringKeyframe();
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            TordeRel.Replay.TordeRelReplay.StringKeyframe instance = Read(key, source);
+                            ProtoReader.EndSubItem(token, source);
+                            stringKeyframes.Add(instance);
+                        }
+                        while (source.TryReadFieldHeader(fieldNumber));
+                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> keyframes = (object)list == (object)textKeyframes ? null : textKeyframes;
+                        if (keyframes != null)
+                            ____result.textKeyframes = keyframes;
+                        break;
+                }
+            if (____result == null)
+                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
+            return ____result;
+        }
+        /// <summary>
+        /// Fills the passed value's components from nested Float16 messages. No instance is created
+        /// here, so the caller supplies the value to fill, and the updated value is returned.
+        /// </summary>
+        private static TordeRel.Replay.TordeRelReplay.SerializedVector3 Read(TordeRel.Replay.TordeRelReplay.SerializedVector3 ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    // Unknown field numbers are skipped, so data carrying fields this model does
+                    // not know still reads.
+                    default:
+                        source.SkipField();
+                        break;
+                    case 1:
+                        // Each component is its own length-delimited sub-message rather than a
+                        // plain scalar. This matches Write, which always emits all three.
+                        ProtoBuf.UnityDataTypes.Float16 x = ____result.x;
+                        SubItemToken token1 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj1 = Read(x, source);
+                        ProtoReader.EndSubItem(token1, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16 = obj1;
+                        ____result.x = float16;
+                        break;
+                    case 2:
+                        ProtoBuf.UnityDataTypes.Float16 y = ____result.y;
+                        SubItemToken token2 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj2 = Read(y, source);
+                        ProtoReader.EndSubItem(token2, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16_1 = obj2;
+                        ____result.y = float16_1;
+                        break;
+                    case 3:
+                        ProtoBuf.UnityDataTypes.Float16 z = ____result.z;
+                        SubItemToken token3 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj3 = Read(z, source);
+                        ProtoReader.EndSubItem(token3, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16_2 = obj3;
+                        ____result.z = float16_2;
+                        break;
+                }
+            return ____result;
+        }
+        private static TordeRel.Replay.TordeRelReplay.SerializedVector4 Read(TordeRel.Replay.TordeRelReplay.SerializedVector4 ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        source.SkipField();
+                        break;
+                    case 1:
+                        ProtoBuf.UnityDataTypes.Float16 x = ____result.x;
+                        SubItemToken token1 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj1 = Read(x, source);
+                        ProtoReader.EndSubItem(token1, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16 = obj1;
+                        ____result.x = float16;
+                        break;
+                    case 2:
+                        ProtoBuf.UnityDataTypes.Float16 y = ____result.y;
+                        SubItemToken token2 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj2 = Read(y, source);
+                        ProtoReader.EndSubItem(token2, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16_1 = obj2;
+                        ____result.y = float16_1;
+                        break;
+                    case 3:
+                        ProtoBuf.UnityDataTypes.Float16 z = ____result.z;
+                        SubItemToken token3 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj3 = Read(z, source);
+                        ProtoReader.EndSubItem(token3, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16_2 = obj3;
+                        ____result.z = float16_2;
+                        break;
+                    case 4:
+                        ProtoBuf.UnityDataTypes.Float16 w = ____result.w;
+                        SubItemToken token4 = ProtoReader.StartSubItem(source);
+                        ProtoBuf.UnityDataTypes.Float16 obj4 = Read(w, source);
+                        ProtoReader.EndSubItem(token4, source);
+                        ProtoBuf.UnityDataTypes.Float16 float16_3 = obj4;
+                        ____result.w = float16_3;
+                        break;
+                }
+            return ____result;
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedQuaternion value, ProtoWriter source)
+        {
+            short x = value.x;
+            // A zero component is not written. Read leaves an absent component as it was in the
+            // value passed in, so zero comes back only if that value already holds zero there. For
+            // example x=0, y=0, z=0, w=1 writes only field 4: one header byte plus one value byte,
+            // two bytes in all. A negative component is sign-extended to a 10-byte varint.
+            if (x != 0)
+            {
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, source);
+                ProtoWriter.WriteInt16(x, source);
+            }
+            short y = value.y;
+            if (y != 0)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, source);
+                ProtoWriter.WriteInt16(y, source);
+            }
+            short z = value.z;
+            if (z != 0)
+            {
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, source);
+                ProtoWriter.WriteInt16(z, source);
+            }
+            short w = value.w;
+            if (w != 0)
+            {
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, source);
+                ProtoWriter.WriteInt16(w, source);
+            }
+        }
+        private static TordeRel.Replay.TordeRelReplay.SerializedQuaternion Read(TordeRel.Replay.TordeRelReplay.SerializedQuaternion ____result, ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    default:
+                        source.SkipField();
+                        break;
+                    case 1:
+                        // A missing component keeps the value already held in ____result. Zeros
+                        // are omitted by Write, so the value passed in decides what an absent
+                        // field means.
+                        short num1 = source.ReadInt16();
+                        ____result.x = num1;
+                        break;
+                    case 2:
+                        short num2 = source.ReadInt16();
+                        ____result.y = num2;
+                        break;
+                    case 3:
+                        short num3 = source.ReadInt16();
+                        ____result.z = num3;
+                        break;
+                    case 4:
+                        short num4 = source.ReadInt16();
+                        ____result.w = num4;
+                        break;
+                }
+            return ____result;
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedRenderer value, ProtoWriter source)
+        {
+            // Only the exact type is accepted and a subclass throws. This model writes no subtype
+            // information, so a derived instance could not be restored as its own type.
+            if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedRenderer))
+                TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedRenderer), value.GetType());
+            List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> isEnabledKeyframes = value.isEnabledKeyframes;
+            // A null list writes nothing, and so does an empty one. After a round trip both come
+            // back as whatever list a newly constructed object holds.
+            if (isEnabledKeyframes != null)
+                foreach (TordeRel.Replay.TordeRelReplay.BooleanKeyframe enabledKeyframe in isEnabledKeyframes)
+                {
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+                    // StartSubItem reserves the length prefix and EndSubItem fills it in. The two
+                    // must pair for every element, or the framing of the following fields is
+                    // thrown off.
+                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
+                    Write(enabledKeyframe, source);
+                    ProtoWriter.EndSubItem(token, source);
+                }
+            int lightmapIndex = value.lightmapIndex;
+            // An index of 65535 is left out of the output. Read sets lightmapIndex only when field
+            // 2 is present, so 65535 survives a round trip only if a newly constructed
+            // SerializedRenderer already starts at 65535; otherwise that starting value is read
+            // back in its place. A negative index is sign-extended and takes a full 10-byte
+            // varint.
+            if (lightmapIndex != (int) ushort.MaxValue)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, source);
+                ProtoWriter.WriteInt32(lightmapIndex, source);
+            }
+            TordeRel.Replay.TordeRelReplay.SerializedVector4 scaleOffset = value.lightmapScaleOffset;
+            // Field 3 is always written, even when the scale-offset holds default components.
+            // Every renderer message therefore carries it, and Read always reaches case 3 for data
+            // from this writer.
+            ProtoWriter.WriteFieldHeader(3, WireType.String, source);
+            SubItemToken token1 = ProtoWriter.StartSubItem(null, source);
+            Write(scaleOffset, source);
+            ProtoWriter.EndSubItem(token1, source);
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer value, ProtoWriter source)
+        {
+            if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer))
+                TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer), value.GetType());
+            List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> blendShapes = value.blendShapes;
+            if (blendShapes != null)
+                foreach (TordeRel.Replay.TordeRelReplay.SerializedBlendShape blendShape in blendShapes)
+                {
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+                    // Unlike the other lists, the blend shape itself is passed to StartSubItem
+                    // rather than null. This lets the writer detect a blend shape that would end
+                    // up containing itself.
+                    SubItemToken token = ProtoWriter.StartSubItem(blendShape, source);
+                    Write(blendShape, source);
+                    ProtoWriter.EndSubItem(token, source);
+                }
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedTransform value, ProtoWriter source)
+        {
+            if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedTransform))
+                TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedTransform), value.GetType());
+            List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes = value.positionKeyframes;
+            if (positionKeyframes != null)
+                foreach (TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe keyframe in positionKeyframes)
+                {
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
+                    Write(keyframe, source);
+                    ProtoWriter.EndSubItem(token, source);
+                }
+            List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> rotationKeyframes = value.rotationKeyframes;
+            if (rotationKeyframes != null)
+                foreach (TordeRel.Replay.TordeRelReplay.QuaternionKeyframe keyframe in rotationKeyframes)
+                {
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, source);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
+                    Write(keyframe, source);
+                    ProtoWriter.EndSubItem(token, source);
+                }
+            List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> scaleKeyframes = value.scaleKeyframes;
+            if (scaleKeyframes != null)
+                foreach (TordeRel.Replay.TordeRelReplay.Vector3Keyframe keyframe in scaleKeyframes)
+                {
+                    ProtoWriter.WriteFieldHeader(3, WireType.String, source);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
+                    Write(keyframe, source);
+                    ProtoWriter.EndSubItem(token, source);
+                }
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedUiText value, ProtoWriter source)
+        {
+            if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedUiText))
+                TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedUiText), value.GetType());
+            List<TordeRel.Replay.TordeRelReplay.StringKeyframe> textKeyframes = value.textKeyframes;
+            if (textKeyframes != null)
+                foreach (TordeRel.Replay.TordeRelReplay.StringKeyframe textKeyframe in textKeyframes)
+                {
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
+                    Write(textKeyframe, source);
+                    ProtoWriter.EndSubItem(token, source);
+                }
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedVector3 value, ProtoWriter source)
+        {
+            // All components are always written, zero or not, each as its own nested Float16
+            // message. The reader therefore sees every field, and nothing depends on the starting
+            // value.
+            ProtoBuf.UnityDataTypes.Float16 x = value.x;
+            ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+            SubItemToken token1 = ProtoWriter.StartSubItem(null, source);
+            Write(x, source);
+            ProtoWriter.EndSubItem(token1, source);
+            ProtoBuf.UnityDataTypes.Float16 y = value.y;
+            ProtoWriter.WriteFieldHeader(2, WireType.String, source);
+            SubItemToken token2 = ProtoWriter.StartSubItem(null, source);
+            Write(y, source);
+            ProtoWriter.EndSubItem(token2, source);
+            ProtoBuf.UnityDataTypes.Float16 z = value.z;
+            ProtoWriter.WriteFieldHeader(3, WireType.String, source);
+            SubItemToken token3 = ProtoWriter.StartSubItem(null, source);
+            Write(z, source);
+            ProtoWriter.EndSubItem(token3, source);
+        }
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedVector4 value, ProtoWriter source)
+        {
+            ProtoBuf.UnityDataTypes.Float16 x = value.x;
+            ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+            SubItemToken token1 = ProtoWriter.StartSubItem(null, source);
+            Write(x, source);
+            ProtoWriter.EndSubItem(token1, source);
+            ProtoBuf.UnityDataTypes.Float16 y = value.y;
+            ProtoWriter.WriteFieldHeader(2, WireType.String, source);
+            SubItemToken token2 = ProtoWriter.StartSubItem(null, source);
+            Write(y, source);
+            ProtoWriter.EndSubItem(token2, source);
+            ProtoBuf.UnityDataTypes.Float16 z = value.z;
+            ProtoWriter.WriteFieldHeader(3, WireType.String, source);
+            SubItemToken token3 = ProtoWriter.StartSubItem(null, source);
+            Write(z, source);
+            ProtoWriter.EndSubItem(token3, source);
+            ProtoBuf.UnityDataTypes.Float16 w = value.w;
+            ProtoWriter.WriteFieldHeader(4, WireType.String, source);
+            SubItemToken token4 = ProtoWriter.StartSubItem(null, source);
+            Write(w, source);
+            ProtoWriter.EndSubItem(token4, source);
+        }
+    }
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

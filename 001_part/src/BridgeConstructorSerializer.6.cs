@@ -1,0 +1,793 @@
+using System;
+using System.Xml.Serialization;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using Hacker.UnityTools;
+using ProtoBuf.UnityDataTypes;
+public sealed partial class BridgeConstructorSerializer : TypeModel {
+	/// <summary>
+	/// Merges into obj when one is given; fields absent from the stream keep their current values.
+	/// The object is created lazily on the first field, or at the end for an empty message, so the
+	/// result is never null.
+	/// </summary>
+	private static global::SerializedLevelPackage Read(global::SerializedLevelPackage obj, ProtoReader reader) {
+		int num;
+		// ReadFieldHeader returns 0 at the end of the current message or sub-item, which ends the
+		// loop.
+		while ((num = reader.ReadFieldHeader()) > 0) {
+			if (num != 1) {
+				if (num != 2) {
+					if (obj == null) {
+						global::SerializedLevelPackage tmp = new global::SerializedLevelPackage();
+						// Registers the new instance with the reader before any of its fields are
+						// filled.
+						ProtoReader.NoteObject(tmp, reader);
+						obj = tmp;
+					}
+					// Unknown field numbers are skipped rather than rejected, so data written with
+					// extra fields still loads.
+					reader.SkipField();
+					continue;
+				}
+				if (obj == null) {
+					global::SerializedLevelPackage tmp = new global::SerializedLevelPackage();
+					ProtoReader.NoteObject(tmp, reader);
+					obj = tmp;
+				}
+				bool tmp2 = reader.ReadBoolean();
+				obj.isUnlocked = tmp2;
+				continue;
+			}
+			if (obj == null) {
+				global::SerializedLevelPackage tmp = new global::SerializedLevelPackage();
+				ProtoReader.NoteObject(tmp, reader);
+				obj = tmp;
+			}
+			string tmp1 = reader.ReadString();
+			// A null string leaves the existing package name untouched.
+			if (tmp1 != null) obj.package = tmp1;
+		}
+		if (obj == null) {
+			global::SerializedLevelPackage tmp = new global::SerializedLevelPackage();
+			ProtoReader.NoteObject(tmp, reader);
+			obj = tmp;
+		}
+		return (global::SerializedLevelPackage)obj;
+	}
+	private static void Write(SerializedProfile obj, ProtoWriter writer) {
+		// The exact type is required, so a subclass instance is rejected rather than written with
+		// only the base fields.
+		if(obj.GetType() != typeof(SerializedProfile)) ThrowUnexpectedSubtype(typeof(SerializedProfile), obj.GetType());
+		#pragma warning disable 0168
+		SubItemToken writeToken;
+		#pragma warning restore 0168
+		// A null list and an empty list both write nothing, so the reader cannot tell them apart.
+		// Each item is written as a separate field-1 entry, not packed.
+		List<global::SerializedLevelPackage> tmp1 = obj.serializedLevelPackages;
+		if (tmp1 != null) {
+			foreach (var tmp0 in tmp1) {
+				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+				writeToken = ProtoWriter.StartSubItem(tmp0, writer);
+				Write(tmp0, writer);
+				ProtoWriter.EndSubItem(writeToken, writer);
+			}
+		}
+		List<global::SerializedLevel> tmp3 = obj.serializedLevels;
+		if (tmp3 != null) {
+			foreach (var tmp2 in tmp3) {
+				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+				writeToken = ProtoWriter.StartSubItem(tmp2, writer);
+				Write(tmp2, writer);
+				ProtoWriter.EndSubItem(writeToken, writer);
+			}
+		}
+		var tmp5 = obj.coins;
+		if (tmp5 != null) {
+			ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp5, writer);
+			Write(tmp5, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		var tmp7 = obj.coinPackagesPurchased;
+		if (tmp7 != null) {
+			ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp7, writer);
+			Write(tmp7, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		var tmp9 = obj.coinsPurchased;
+		if (tmp9 != null) {
+			ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp9, writer);
+			Write(tmp9, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		var tmp11 = obj.isFullVersion;
+		if (tmp11 != null) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp11, writer);
+			Write(tmp11, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		var tmp13 = obj.statistics;
+		if (tmp13 != null) {
+			// Field numbers jump from 6 to 8 and from 10 to 12; a reader meeting 7 or 11 skips the
+			// field.
+			ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp13, writer);
+			Write(tmp13, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		List<global::SerializedTutorialState> tmp15 = obj.tutorialStates;
+		if (tmp15 != null) {
+			foreach (var tmp14 in tmp15) {
+				ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
+				writeToken = ProtoWriter.StartSubItem(tmp14, writer);
+				Write(tmp14, writer);
+				ProtoWriter.EndSubItem(writeToken, writer);
+			}
+		}
+		var tmp17 = obj.offerwallReceivedCount;
+		if (tmp17 != null) {
+			ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp17, writer);
+			Write(tmp17, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		Dictionary<string, HackerSafeInt> tmp19 = obj.totalOfferwallCoins;
+		if (tmp19 != null) {
+			foreach (var tmp18 in tmp19) {
+				ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
+				// Each dictionary entry becomes its own nested message under field 12, one per
+				// key. The entry is a value pair, so no object instance is passed to the writer.
+				writeToken = ProtoWriter.StartSubItem(null, writer);
+				Write(tmp18, writer);
+				ProtoWriter.EndSubItem(writeToken, writer);
+			}
+		}
+		var tmp21 = obj.ratingButtonClicked;
+		if (tmp21 != null) {
+			ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
+			writeToken = ProtoWriter.StartSubItem(tmp21, writer);
+			Write(tmp21, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+	}
+	/// <summary>
+	/// Each branch handles one field number from Write(SerializedProfile). The nesting only tests
+	/// numbers in turn; the order in which fields arrive does not matter.
+	/// </summary>
+	private static global::SerializedProfile Read(global::SerializedProfile obj, ProtoReader reader) {
+		int num;
+		while ((num = reader.ReadFieldHeader()) > 0) {
+			if (num != 1) {
+				if (num != 2) {
+					if (num != 3) {
+						if (num != 4) {
+							if (num != 5) {
+								if (num != 6) {
+									if (num != 8) {
+										if (num != 9) {
+											if (num != 10) {
+												if (num != 12) {
+													if (num != 13) {
+														if (obj == null) {
+															global::SerializedProfile tmp = new global::SerializedProfile();
+															ProtoReader.NoteObject(tmp, reader);
+															obj = tmp;
+														}
+														reader.SkipField();
+														continue;
+													}
+													if (obj == null) {
+														global::SerializedProfile tmp = new global::SerializedProfile();
+														ProtoReader.NoteObject(tmp, reader);
+														obj = tmp;
+													}
+													var current13 = obj.ratingButtonClicked;
+													#pragma warning disable 0168
+													SubItemToken token13;
+													#pragma warning restore 0168
+													token13 = ProtoReader.StartSubItem(reader);
+													// The current sub-object is passed in, so the nested
+													// read merges into it rather than replacing it. Read
+													// never returns null, so the guard below only
+													// matters if that changes.
+													var tmp20 = Read(current13, reader);
+													ProtoReader.EndSubItem(token13, reader);
+													var tmp19 = tmp20;
+													if (tmp19 != null) obj.ratingButtonClicked = tmp19;
+													continue;
+												}
+												if (obj == null) {
+													global::SerializedProfile tmp = new global::SerializedProfile();
+													ProtoReader.NoteObject(tmp, reader);
+													obj = tmp;
+												}
+												Dictionary<string, HackerSafeInt> current12 = obj.totalOfferwallCoins;
+												Dictionary<string, HackerSafeInt> tmp17 = current12;
+												if (current12 == null) {
+													current12 = new Dictionary<string, HackerSafeInt>();
+												}
+												int fieldNumber12 = reader.FieldNumber;
+												// Consumes every consecutive field-12 entry in one
+												// pass. A later, non-adjacent field 12 re-enters
+												// this branch and adds to the same dictionary.
+												do {
+													Dictionary<string, HackerSafeInt> dict = current12;
+													#pragma warning disable 0168
+													SubItemToken token12;
+													#pragma warning restore 0168
+													KeyValuePair<string, HackerSafeInt> newItem = default(KeyValuePair<string, HackerSafeInt>); var tmp18 = newItem;
+													token12 = ProtoReader.StartSubItem(reader);
+													var tmp16 = Read(tmp18, reader);
+													ProtoReader.EndSubItem(token12, reader);
+													// Dictionary.Add throws on a repeated key, so a
+													// stream carrying the same key twice, or a key
+													// already present in a merged profile, fails the
+													// whole read.
+													dict.Add(tmp16.Key, tmp16.Value);
+												} while (reader.TryReadFieldHeader(fieldNumber12));
+												// A reference comparison: if the profile already
+												// held a dictionary, entries were added to it in
+												// place and nothing is reassigned. Only a dictionary
+												// created above is stored back, so a merge read
+												// appends to existing data rather than replacing it.
+												tmp17 = ((object)tmp17) == ((object)current12) ? null : current12;
+												if (tmp17 != null) obj.totalOfferwallCoins = tmp17;
+												continue;
+											}
+											if (obj == null) {
+												global::SerializedProfile tmp = new global::SerializedProfile();
+												ProtoReader.NoteObject(tmp, reader);
+												obj = tmp;
+											}
+											var current10 = obj.offerwallReceivedCount;
+											#pragma warning disable 0168
+											SubItemToken token10;
+											#pragma warning restore 0168
+											token10 = ProtoReader.StartSubItem(reader);
+											var tmp15 = Read(current10, reader);
+											ProtoReader.EndSubItem(token10, reader);
+											var tmp14 = tmp15;
+											if (tmp14 != null) obj.offerwallReceivedCount = tmp14;
+											continue;
+										}
+										if (obj == null) {
+											global::SerializedProfile tmp = new global::SerializedProfile();
+											ProtoReader.NoteObject(tmp, reader);
+											obj = tmp;
+										}
+										List<global::SerializedTutorialState> current9 = obj.tutorialStates;
+										List<global::SerializedTutorialState> tmp13 = current9;
+										if (current9 == null) {
+											current9 = new List<global::SerializedTutorialState>();
+										}
+										int fieldNumber9 = reader.FieldNumber;
+										do {
+											List<global::SerializedTutorialState> list = current9;
+											#pragma warning disable 0168
+											SubItemToken token9;
+											#pragma warning restore 0168
+											token9 = ProtoReader.StartSubItem(reader);
+											// List items are always read into a fresh object (null
+											// seed), never merged into an existing entry.
+											var tmp12 = Read((global::SerializedTutorialState)null, reader);
+											ProtoReader.EndSubItem(token9, reader);
+											list.Add(tmp12);
+										} while (reader.TryReadFieldHeader(fieldNumber9));
+										tmp13 = ((object)tmp13) == ((object)current9) ? null : current9;
+										if (tmp13 != null) obj.tutorialStates = tmp13;
+										continue;
+									}
+									if (obj == null) {
+										global::SerializedProfile tmp = new global::SerializedProfile();
+										ProtoReader.NoteObject(tmp, reader);
+										obj = tmp;
+									}
+									var current8 = obj.statistics;
+									#pragma warning disable 0168
+									SubItemToken token8;
+									#pragma warning restore 0168
+									token8 = ProtoReader.StartSubItem(reader);
+									var tmp10 = Read(current8, reader);
+									ProtoReader.EndSubItem(token8, reader);
+									var tmp9 = tmp10;
+									if (tmp9 != null) obj.statistics = tmp9;
+									continue;
+								}
+								if (obj == null) {
+									global::SerializedProfile tmp = new global::SerializedProfile();
+									ProtoReader.NoteObject(tmp, reader);
+									obj = tmp;
+								}
+								var current6 = obj.isFullVersion;
+								SubItemToken token6;
+								token6 = ProtoReader.StartSubItem(reader);
+								var tmp8 = Read(current6, reader);
+								ProtoReader.EndSubItem(token6, reader);
+								var tmp7 = tmp8;
+								if (tmp7 != null) obj.isFullVersion = tmp7;
+								continue;
+							}
+							if (obj == null) {
+								global::SerializedProfile tmp = new global::SerializedProfile();
+								ProtoReader.NoteObject(tmp, reader);
+								obj = tmp;
+							}
+							var current5 = obj.coinsPurchased;
+							#pragma warning disable 0168
+							SubItemToken token5;
+							#pragma warning restore 0168
+							token5 = ProtoReader.StartSubItem(reader);
+							var tmp6 = Read(current5, reader);
+							ProtoReader.EndSubItem(token5, reader);
+							var tmp5 = tmp6;
+							if (tmp5 != null) obj.coinsPurchased = tmp5;
+							continue;
+						}
+						if (obj == null) {
+							global::SerializedProfile tmp = new global::SerializedProfile();
+							ProtoReader.NoteObject(tmp, reader);
+							obj = tmp;
+						}
+						var current4 = obj.coinPackagesPurchased;
+						#pragma warning disable 0168
+						SubItemToken token4;
+						#pragma warning restore 0168
+						token4 = ProtoReader.StartSubItem(reader);
+						var tmp4 = Read(current4, reader);
+						ProtoReader.EndSubItem(token4, reader);
+						var tmp3 = tmp4;
+						if (tmp3 != null) obj.coinPackagesPurchased = tmp3;
+						continue;
+					}
+					if (obj == null) {
+						global::SerializedProfile tmp = new global::SerializedProfile();
+						ProtoReader.NoteObject(tmp, reader);
+						obj = tmp;
+					}
+					var current3 = obj.coins;
+					#pragma warning disable 0168
+					SubItemToken token3;
+					#pragma warning restore 0168
+					token3 = ProtoReader.StartSubItem(reader);
+					var tmp2 = Read(current3, reader);
+					ProtoReader.EndSubItem(token3, reader);
+					var tmp1 = tmp2;
+					if (tmp1 != null) obj.coins = tmp1;
+					continue;
+				}
+				if (obj == null) {
+					global::SerializedProfile tmp = new global::SerializedProfile();
+					ProtoReader.NoteObject(tmp, reader);
+					obj = tmp;
+				}
+				List<global::SerializedLevel> current2 = obj.serializedLevels;
+				List<global::SerializedLevel> result2 = current2;
+				if (current2 == null) {
+					current2 = new List<global::SerializedLevel>();
+				}
+				int fieldNumber2 = reader.FieldNumber;
+				do {
+					List<global::SerializedLevel> list = current2;
+					#pragma warning disable 0168
+					SubItemToken token2;
+					#pragma warning restore 0168
+					token2 = ProtoReader.StartSubItem(reader);
+					var tmp2 = Read((global::SerializedLevel)null, reader);
+					ProtoReader.EndSubItem(token2, reader);
+					list.Add(tmp2);
+				} while (reader.TryReadFieldHeader(fieldNumber2));
+				// Same rule as the other collections: an existing list is filled in place. Only a
+				// list created here is assigned, so fields repeated across the stream all end up
+				// in one list.
+				result2 = ((object)result2) == ((object)current2) ? null : current2;
+				if (result2 != null) obj.serializedLevels = result2;
+				continue;
+			}
+			if (obj == null) {
+				global::SerializedProfile tmp = new global::SerializedProfile();
+				ProtoReader.NoteObject(tmp, reader);
+				obj = tmp;
+			}
+			List<global::SerializedLevelPackage> current1 = obj.serializedLevelPackages;
+			List<global::SerializedLevelPackage> result1 = current1;
+			if (current1 == null) {
+				current1 = new List<global::SerializedLevelPackage>();
+			}
+			int fieldNumber1 = reader.FieldNumber;
+			do {
+				List<global::SerializedLevelPackage> list = current1;
+				#pragma warning disable 0168
+				SubItemToken token1;
+				#pragma warning restore 0168
+				token1 = ProtoReader.StartSubItem(reader);
+				var item = Read((global::SerializedLevelPackage)null, reader);
+				ProtoReader.EndSubItem(token1, reader);
+				list.Add(item);
+			} while (reader.TryReadFieldHeader(fieldNumber1));
+			result1 = ((object)result1) == ((object)current1) ? null : current1;
+			if (result1 != null) obj.serializedLevelPackages = result1;
+		}
+		if (obj == null) {
+			global::SerializedProfile tmp = new global::SerializedProfile();
+			ProtoReader.NoteObject(tmp, reader);
+			obj = tmp;
+		}
+		return (global::SerializedProfile)obj;
+	}
+	private static void Write(SerializedProfileHeader obj, ProtoWriter writer) {
+		if(obj.GetType() != typeof(SerializedProfileHeader)) ThrowUnexpectedSubtype(typeof(SerializedProfileHeader), obj.GetType());
+		var tmp0 = obj.version;
+		// Version 0 is never written, so it reads back as whatever the object already holds. Only
+		// Version1, written as wire value 1, is accepted; any other non-zero value throws.
+		if (tmp0 != 0) {
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			switch (tmp0) {
+				case global::SerializedProfileHeader.Version.Version1:
+					ProtoWriter.WriteInt32(1, writer);
+					break;
+				default:
+					#pragma warning disable 0168
+					ProtoWriter.ThrowEnumException(writer, tmp0); // throws
+					#pragma warning restore 0168
+					break;
+			}
+		}
+	}
+	private static global::SerializedProfileHeader Read(global::SerializedProfileHeader obj, ProtoReader reader) {
+		// Declared outside the loop; it is only meaningful after the switch below assigns it.
+		global::SerializedProfileHeader.Version tmp0 = default;
+		int num;
+		while ((num = reader.ReadFieldHeader()) > 0) {
+			if (num != 1) {
+				if (obj == null) {
+					global::SerializedProfileHeader tmp = new global::SerializedProfileHeader();
+					ProtoReader.NoteObject(tmp, reader);
+					obj = tmp;
+				}
+				reader.SkipField();
+				continue;
+			}
+			if (obj == null) {
+				global::SerializedProfileHeader tmp1 = new global::SerializedProfileHeader();
+				ProtoReader.NoteObject(tmp1, reader);
+				obj = tmp1;
+			}
+			int tmp2 = reader.ReadInt32();
+			switch (tmp2) {
+				case 1: tmp0 = global::SerializedProfileHeader.Version.Version1; break;
+				// Any wire value other than 1 throws, so unknown versions are rejected rather than
+				// loaded as a default.
+				default: reader.ThrowEnumException(typeof(global::SerializedProfileHeader.Version), tmp2); break;
+			}
+			var tmp0_ = tmp0;
+			obj.version = tmp0_;
+		}
+		if (obj == null) {
+			global::SerializedProfileHeader tmp = new global::SerializedProfileHeader();
+			ProtoReader.NoteObject(tmp, reader);
+			obj = tmp;
+		}
+		return (global::SerializedProfileHeader)obj;
+	}
+	private static void Write(SerializedReplaySavegame obj, ProtoWriter writer) {
+		if(obj.GetType() != typeof(SerializedReplaySavegame)) ThrowUnexpectedSubtype(typeof(SerializedReplaySavegame), obj.GetType());
+		var tmp0 = obj.id;
+		if (tmp0 != null) {
+			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+			ProtoWriter.WriteString(tmp0, writer);
+		}
+		var tmp1 = obj.name;
+		if (tmp1 != null) {
+			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+			ProtoWriter.WriteString(tmp1, writer);
+		}
+		var tmp3 = obj.lastWriteTimeTicks;
+		// Zero ticks are omitted, so a record whose time is zero reads back with the object's
+		// existing value.
+		if (tmp3 != 0) {
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt64(tmp3, writer);
+		}
+		var tmp5 = obj.scoringResult;
+		// A value equal to the enum's zero is omitted. The three known members map to wire values
+		// 0, 1 and 2; any other value throws.
+		if (tmp5 != 0) {
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+			switch (tmp5) {
+				case global::ScoringResult.ScorePending:
+					ProtoWriter.WriteInt32(0, writer);
+					break;
+				case global::ScoringResult.ScoreSuccess:
+					ProtoWriter.WriteInt32(1, writer);
+					break;
+				case global::ScoringResult.ScoreFail:
+					ProtoWriter.WriteInt32(2, writer);
+					break;
+				default:
+					#pragma warning disable 0168
+					ProtoWriter.ThrowEnumException(writer, tmp5); // throws
+					#pragma warning restore 0168
+					break;
+			}
+		}
+		var tmp7 = obj.score;
+		if (tmp7 != 0) {
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+			// Written as a plain varint: a score of 300 takes two bytes, while a negative score is
+			// sign-extended and takes ten.
+			ProtoWriter.WriteInt32(tmp7, writer);
+		}
+		var tmp9 = obj.positionMin;
+		// Bounds are optional. When absent, nothing is written and the reader keeps the existing
+		// positionMin/positionMax.
+		if (tmp9 != null) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+			#pragma warning disable 0168
+			SubItemToken writeToken;
+			#pragma warning restore 0168
+			writeToken = ProtoWriter.StartSubItem(tmp9, writer);
+			Write(tmp9, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+		var tmp11 = obj.positionMax;
+		if (tmp11 != null) {
+			ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
+			#pragma warning disable 0168
+			SubItemToken writeToken;
+			#pragma warning restore 0168
+			writeToken = ProtoWriter.StartSubItem(tmp11, writer);
+			Write(tmp11, writer);
+			ProtoWriter.EndSubItem(writeToken, writer);
+		}
+	}
+	private static global::SerializedReplaySavegame Read(global::SerializedReplaySavegame obj, ProtoReader reader) {
+		// Holds the decoded enum between the switch and the assignment. It keeps its last value
+		// across loop iterations.
+		global::ScoringResult tmp6 = default;
+		int num;
+		while ((num = reader.ReadFieldHeader()) > 0) {
+			if (num != 1) {
+				if (num != 2) {
+					if (num != 3) {
+						if (num != 4) {
+							if (num != 5) {
+								if (num != 6) {
+									if (num != 7) {
+										if (obj == null) {
+											global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+											ProtoReader.NoteObject(tmp, reader);
+											obj = tmp;
+										}
+										reader.SkipField();
+										continue;
+									}
+									if (obj == null) {
+										global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+										ProtoReader.NoteObject(tmp, reader);
+										obj = tmp;
+									}
+									var current7 = obj.positionMax;
+									#pragma warning disable 0168
+									SubItemToken token7;
+									#pragma warning restore 0168
+									token7 = ProtoReader.StartSubItem(reader);
+									// The existing bound object is passed in, so the nested read
+									// updates it in place.
+									var tmp7 = Read(current7, reader);
+									ProtoReader.EndSubItem(token7, reader);
+									var tmp8 = tmp7;
+									if (tmp8 != null) obj.positionMax = tmp8;
+									continue;
+								}
+								if (obj == null) {
+									global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+									ProtoReader.NoteObject(tmp, reader);
+									obj = tmp;
+								}
+								var current6 = obj.positionMin;
+								#pragma warning disable 0168
+								SubItemToken token6;
+								#pragma warning restore 0168
+								token6 = ProtoReader.StartSubItem(reader);
+								var tmp5 = Read(current6, reader);
+								ProtoReader.EndSubItem(token6, reader);
+								var tmp4 = tmp5;
+								if (tmp4 != null) obj.positionMin = tmp4;
+								continue;
+							}
+							if (obj == null) {
+								global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+								ProtoReader.NoteObject(tmp, reader);
+								obj = tmp;
+							}
+							var score = reader.ReadInt32();
+							obj.score = score;
+							continue;
+						}
+						if (obj == null) {
+							global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+							ProtoReader.NoteObject(tmp, reader);
+							obj = tmp;
+						}
+						int scoringValue = reader.ReadInt32();
+						switch (scoringValue) {
+							case 0: tmp6 = global::ScoringResult.ScorePending; break;
+							case 1: tmp6 = global::ScoringResult.ScoreSuccess; break;
+							case 2: tmp6 = global::ScoringResult.ScoreFail; break;
+							// Out-of-range wire values, e.g. 3, throw instead of becoming an
+							// undefined enum value.
+							default: reader.ThrowEnumException(typeof(global::ScoringResult), scoringValue); break;
+						}
+						var tmp6_ = tmp6;
+						obj.scoringResult = tmp6_;
+						continue;
+					}
+					if (obj == null) {
+						global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+						ProtoReader.NoteObject(tmp, reader);
+						obj = tmp;
+					}
+					var ticks = reader.ReadInt64();
+					obj.lastWriteTimeTicks = ticks;
+					continue;
+				}
+				if (obj == null) {
+					global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+					ProtoReader.NoteObject(tmp, reader);
+					obj = tmp;
+				}
+				string name = reader.ReadString();
+				// A null name leaves the existing name in place.
+				if (name != null) obj.name = name;
+				continue;
+			}
+			if (obj == null) {
+				global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+				ProtoReader.NoteObject(tmp, reader);
+				obj = tmp;
+			}
+			string id = reader.ReadString();
+			if (id != null) obj.id = id;
+		}
+		if (obj == null) {
+			global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
+			ProtoReader.NoteObject(tmp, reader);
+			obj = tmp;
+		}
+		return (global::SerializedReplaySavegame)obj;
+	}
+	private static void Write(SerializedStatistics obj, ProtoWriter writer) {
+		if(obj.GetType() != typeof(SerializedStatistics)) ThrowUnexpectedSubtype(typeof(SerializedStatistics), obj.GetType());
+		var tmp0 = obj.flips;
+		// All counters follow the same rule: zero is not written, and on read a missing field
+		// leaves the current value.
+		if (tmp0 != 0) {
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(tmp0, writer);
+		}
+		var tmp1 = obj.pickupDestructions;
+		if (tmp1 != 0) {
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(tmp1, writer);
+		}
+		var tmp2 = obj.collectedGreenStars;
+		if (tmp2 != 0) {
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(tmp2, writer);
+		}
+		var tmp3 = obj.destructionScore;
+		if (tmp3 != 0) {
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(tmp3, writer);
+		}
+		var tmp4 = obj.redExplosiveBarrelsDestroyed;
+		if (tmp4 != 0) {
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(tmp4, writer);
+		}
+		var tmp5 = obj.airTime;
+		// A zero TimeSpan is omitted. Others are written by BclHelpers as a length-delimited
+		// sub-message, hence WireType.String.
+		if (tmp5 != default(TimeSpan)) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+			BclHelpers.WriteTimeSpan(tmp5, writer);
+		}
+	}
+	private static global::SerializedStatistics Read(global::SerializedStatistics obj, ProtoReader reader) {
+		int num;
+		while ((num = reader.ReadFieldHeader()) > 0) {
+			if (num != 1) {
+				if (num != 2) {
+					if (num != 3) {
+						if (num != 4) {
+							if (num != 5) {
+								if (num != 6) {
+									if (obj == null) {
+										global::SerializedStatistics tmp = new global::SerializedStatistics();
+										ProtoReader.NoteObject(tmp, reader);
+										obj = tmp;
+									}
+									reader.SkipField();
+									continue;
+								}
+								if (obj == null) {
+									global::SerializedStatistics tmp = new global::SerializedStatistics();
+									ProtoReader.NoteObject(tmp, reader);
+									obj = tmp;
+								}
+								// Must use BclHelpers to match the write side; a plain integer
+								// read would misparse the nested message.
+								var tmp6 = BclHelpers.ReadTimeSpan(reader);
+								obj.airTime = tmp6;
+								continue;
+							}
+							if (obj == null) {
+								global::SerializedStatistics tmp = new global::SerializedStatistics();
+								ProtoReader.NoteObject(tmp, reader);
+								obj = tmp;
+							}
+							var tmp5 = reader.ReadInt32();
+							obj.redExplosiveBarrelsDestroyed = tmp5;
+							continue;
+						}
+						if (obj == null) {
+							global::SerializedStatistics tmp = new global::SerializedStatistics();
+							ProtoReader.NoteObject(tmp, reader);
+							obj = tmp;
+						}
+						var tmp4 = reader.ReadInt32();
+						obj.destructionScore = tmp4;
+						continue;
+					}
+					if (obj == null) {
+						global::SerializedStatistics tmp = new global::SerializedStatistics();
+						ProtoReader.NoteObject(tmp, reader);
+						obj = tmp;
+					}
+					var tmp3 = reader.ReadInt32();
+					obj.collectedGreenStars = tmp3;
+					continue;
+				}
+				if (obj == null) {
+					global::SerializedStatistics tmp = new global::SerializedStatistics();
+					ProtoReader.NoteObject(tmp, reader);
+					obj = tmp;
+				}
+				var tmp2 = reader.ReadInt32();
+				obj.pickupDestructions = tmp2;
+				continue;
+			}
+			if (obj == null) {
+				global::SerializedStatistics tmp = new global::SerializedStatistics();
+				ProtoReader.NoteObject(tmp, reader);
+				obj = tmp;
+			}
+			var tmp1 = reader.ReadInt32();
+			obj.flips = tmp1;
+		}
+		if (obj == null) {
+			global::SerializedStatistics tmp = new global::SerializedStatistics();
+			ProtoReader.NoteObject(tmp, reader);
+			obj = tmp;
+		}
+		return (global::SerializedStatistics)obj;
+	}
+	private static void Write(SerializedTutorialState obj, ProtoWriter writer) {
+		if(obj.GetType() != typeof(SerializedTutorialState)) ThrowUnexpectedSubtype(typeof(SerializedTutorialState), obj.GetType());
+		var tmp0 = obj.levelId;
+		if (tmp0 != null) {
+			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+			ProtoWriter.WriteString(tmp0, writer);
+		}
+		var tmp2 = obj.isTutorialFinished;
+		// false is never written; a missing field 2 reads back as the object's existing value.
+		if (tmp2) {
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteBoolean(tmp2, writer);
+		}
+	}
+}

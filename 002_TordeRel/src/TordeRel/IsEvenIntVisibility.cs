@@ -1,0 +1,13 @@
+namespace TordeRel
+{
+    public class IsEvenIntVisibility : BindingVisibility<int>
+    {
+        /// <summary>
+        /// Zero and negative even values show; for -3 the remainder is -1, so it hides.
+        /// </summary>
+        protected override bool GetVisibility(int i)
+        {
+            return i % 2 == 0;
+        }
+    }
+}
