@@ -4,6 +4,7 @@ using UnityEngine;
 using DG.Tweening;
 using TordeRel;
 using TordeRel.Coroutines;
+using CustomCoroutines = TordeRel.Coroutines.CustomCoroutines;
 
 /// <summary>
 /// Moves nothing. It only reports fade-in or fade-out completion after duration plus delay.

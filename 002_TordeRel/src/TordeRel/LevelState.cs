@@ -1,0 +1,15 @@
+namespace TordeRel
+{
+	public enum LevelState
+	{
+		StartBuild,
+		Build,
+		Simulate,
+		StartDrive,
+		Drive,
+		StartReplay,
+		Replay,
+		LevelFinish,
+		LevelFinishReplay
+	}
+}
