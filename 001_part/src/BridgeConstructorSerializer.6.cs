@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Hacker.UnityTools;
 using ProtoBuf.UnityDataTypes;
 public sealed partial class BridgeConstructorSerializer : TypeModel {
 	/// <summary>

@@ -23,7 +23,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   /// Dispatches on the key from GetKeyImpl. An unknown key falls through the switch and writes
   /// nothing, without any error.
   /// </summary>
-  protected internal override void Serialize(int key, object value, ProtoWriter dest)
+  protected override void Serialize(int key, object value, ProtoWriter dest)
   {
     switch (key)
     {
@@ -187,7 +187,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   /// Mirrors Serialize key for key. An unknown key returns null instead of throwing, so callers
   /// cannot tell an unregistered type from a missing object.
   /// </summary>
-  protected internal override object Deserialize(int key, object value, ProtoReader source)
+  protected override object Deserialize(int key, object value, ProtoReader source)
   {
     switch (key)
     {

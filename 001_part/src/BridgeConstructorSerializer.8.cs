@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Linq;
 using System.Xml.Serialization;
 using ProtoBuf;
 using ProtoBuf.Serializers;
 using ProtoBuf.Meta;
 using ProtoBuf.UnityDataTypes;
-using BridgeBuilderProtocolBuffersModel;
 using TordeRel;
 using TordeRel.Replay.TordeRelReplay;
 using TordeRel.Replay.TordeRelReplay.Serialization;

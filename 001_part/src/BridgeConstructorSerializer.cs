@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TordeRel.Replay;
+using TordeRelReplay = TordeRel.Replay.TordeRelReplay;
 using TordeRel.Replay.TordeRelReplay.Serialization;
 using ProtoBuf;
 using ProtoBuf.Meta;
@@ -8,8 +8,6 @@ using ProtoBuf.UnityDataTypes;
 
 public sealed partial class BridgeConstructorSerializer : TypeModel
 {
-	private static readonly Dictionary<Type, int> knownTypes;
-
 	private static void Write(BridgeLinkSaveData obj, ProtoWriter writer)
 	{
 		// Only the exact type is written. A subclass is rejected, because its extra members would
@@ -25,7 +23,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 		// numbers here breaks existing saves.
 		if (linkType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			switch (linkType)
 			{
 			case BridgeLinkType.Link:
@@ -66,7 +64,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 		BuildTrackMode isTrack = obj.isTrack;
 		if (isTrack != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			switch (isTrack)
 			{
 			case BuildTrackMode.Single:
@@ -303,7 +301,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 		{
 			// The version uses field number 21, and Read expects the same number. Old saves can
 			// only be read if this number stays unchanged.
-			ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
 			switch (version)
 			{
 			// No member maps to 2, so a stream holding version 2 fails in Read with an enum
@@ -394,7 +392,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 		bool value = obj.value;
 		if (value)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(value, writer);
 		}
 	}
@@ -704,7 +702,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 		InstanceType instanceType = obj.instanceType;
 		if (instanceType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			switch (instanceType)
 			{
 			case InstanceType.Game:
