@@ -21,7 +21,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
             // An existing list is appended to rather than replaced, so reading into a populated
             // instance merges the keyframes.
             var tmp1000 = instance.weightKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.FloatKeyframe>();
-            var oldField = tmp1000;
+            var oldField = instance.weightKeyframes;
             var oldFieldNumber = source.FieldNumber;
             // Repeated entries arrive as consecutive field-1 headers. TryReadFieldHeader consumes
             // the next header only when it carries the same number; otherwise it leaves that
@@ -170,7 +170,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
         case 4:
             if(instance == null) { instance = new global::TordeRel.Replay.TordeRelReplay.SerializedBridgeLinkColor(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
             var tmp1008 = instance.colorKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.ColorKeyframe>();
-            var oldField = tmp1008;
+            var oldField = instance.colorKeyframes;
             var oldFieldNumber = source.FieldNumber;
             do {
               var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -366,7 +366,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
             // Appends to an existing list. Consecutive field-1 entries are gathered in one pass,
             // in stream order.
             var tmp1022 = instance.isActiveKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.BooleanKeyframe>();
-            var oldField = tmp1022;
+            var oldField = instance.isActiveKeyframes;
             var oldFieldNumber = source.FieldNumber;
             do {
               var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
