@@ -79,24 +79,24 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
     }
     {
       var tmp1003 = instance.bridgeLinkType;
-      // NORMAL is omitted and reads back as the new instance's starting value for bridgeLinkType.
-      if(tmp1003 != global::BridgeLinkType.NORMAL) { // compare with default values
+      // Link is omitted and reads back as the new instance's starting value for bridgeLinkType.
+      if(tmp1003 != global::BridgeLinkType.Link) { // compare with default values
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         var tmp = tmp1003;
         // Wire values are listed per member, so reordering the C# enum leaves stored data
         // unchanged. A value not listed here throws instead of being written.
         switch(tmp)
         {
-          case global::BridgeLinkType.NORMAL :
+          case global::BridgeLinkType.Link :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
             break;
-          case global::BridgeLinkType.BRIDGE_START_NODE :
+          case global::BridgeLinkType.Border :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
             break;
-          case global::BridgeLinkType.BRIDGE_MID_NODE :
+          case global::BridgeLinkType.BorderSignal :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
             break;
-          case global::BridgeLinkType.BRIDGE_END_NODE :
+          case global::BridgeLinkType.BorderWall :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
             break;
           default:
@@ -151,16 +151,16 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
           switch(enumValue)
           {
             case 0:
-              instance.bridgeLinkType = global::BridgeLinkType.NORMAL;
+              instance.bridgeLinkType = global::BridgeLinkType.Link;
               break;
             case 1:
-              instance.bridgeLinkType = global::BridgeLinkType.BRIDGE_START_NODE;
+              instance.bridgeLinkType = global::BridgeLinkType.Border;
               break;
             case 2:
-              instance.bridgeLinkType = global::BridgeLinkType.BRIDGE_MID_NODE;
+              instance.bridgeLinkType = global::BridgeLinkType.BorderSignal;
               break;
             case 3:
-              instance.bridgeLinkType = global::BridgeLinkType.BRIDGE_END_NODE;
+              instance.bridgeLinkType = global::BridgeLinkType.BorderWall;
               break;
             default:
               source.ThrowEnumException(typeof(global::BridgeLinkType), enumValue);

@@ -477,16 +477,16 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (obj)
     {
-      case BridgeLinkType.Straight:
+      case BridgeLinkType.Link:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case BridgeLinkType.LeftCurve:
+      case BridgeLinkType.Border:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case BridgeLinkType.RightCurve:
+      case BridgeLinkType.BorderSignal:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case BridgeLinkType.Cable:
+      case BridgeLinkType.BorderWall:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -505,16 +505,16 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     switch (num)
     {
       case 0:
-        return BridgeLinkType.Straight;
+        return BridgeLinkType.Link;
       case 1:
-        return BridgeLinkType.LeftCurve;
+        return BridgeLinkType.Border;
       case 2:
-        return BridgeLinkType.RightCurve;
+        return BridgeLinkType.BorderSignal;
       case 3:
-        return BridgeLinkType.Cable;
+        return BridgeLinkType.BorderWall;
       default:
         source.ThrowEnumException(typeof (BridgeLinkType), num);
-        return BridgeLinkType.Straight;
+        return BridgeLinkType.Link;
     }
   }
 
@@ -523,13 +523,13 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (obj)
     {
-      case BuildTrackMode.Drag:
+      case BuildTrackMode.Single:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case BuildTrackMode.SingleTapAndPlace:
+      case BuildTrackMode.Odd:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case BuildTrackMode.DoubleTapAndPlace:
+      case BuildTrackMode.Multiple:
         ProtoWriter.WriteInt32(2, dest);
         break;
       default:
@@ -544,14 +544,14 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     switch (num)
     {
       case 0:
-        return BuildTrackMode.Drag;
+        return BuildTrackMode.Single;
       case 1:
-        return BuildTrackMode.SingleTapAndPlace;
+        return BuildTrackMode.Odd;
       case 2:
-        return BuildTrackMode.DoubleTapAndPlace;
+        return BuildTrackMode.Multiple;
       default:
         source.ThrowEnumException(typeof (BuildTrackMode), num);
-        return BuildTrackMode.Drag;
+        return BuildTrackMode.Single;
     }
   }
 
@@ -564,16 +564,16 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (obj)
     {
-      case BridgeSaveDataHeader.Version.Version1:
+      case BridgeSaveDataHeader.Version.V_1:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case BridgeSaveDataHeader.Version.Version3:
+      case BridgeSaveDataHeader.Version.V_3:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case BridgeSaveDataHeader.Version.Version4:
+      case BridgeSaveDataHeader.Version.V_4:
         ProtoWriter.WriteInt32(4, dest);
         break;
-      case BridgeSaveDataHeader.Version.Version5:
+      case BridgeSaveDataHeader.Version.V_5:
         ProtoWriter.WriteInt32(5, dest);
         break;
       default:
@@ -584,7 +584,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 
   /// <summary>
   /// The accepted numbers must match the writer exactly. For example, a saved header with version 4
-  /// reads back as Version4, while 2 or 6 throws.
+  /// reads back as V_4, while 2 or 6 throws.
   /// </summary>
   private static BridgeSaveDataHeader.Version Read(BridgeSaveDataHeader.Version value, ProtoReader source)
   {
@@ -592,13 +592,13 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     switch (num)
     {
       case 1:
-        return BridgeSaveDataHeader.Version.Version1;
+        return BridgeSaveDataHeader.Version.V_1;
       case 3:
-        return BridgeSaveDataHeader.Version.Version3;
+        return BridgeSaveDataHeader.Version.V_3;
       case 4:
-        return BridgeSaveDataHeader.Version.Version4;
+        return BridgeSaveDataHeader.Version.V_4;
       case 5:
-        return BridgeSaveDataHeader.Version.Version5;
+        return BridgeSaveDataHeader.Version.V_5;
       default:
         source.ThrowEnumException(typeof (BridgeSaveDataHeader.Version), num);
         // This is the enum's default rather than a listed member, and it is only reached if the
@@ -640,7 +640,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   }
 
   /// <summary>
-  /// Only Version1, written as 1, is allowed. A new replay version needs a case both here and in
+  /// Only Initial, written as 1, is allowed. A new replay version needs a case both here and in
   /// the reader below.
   /// </summary>
   private static void Write(ReplayHeader.Version obj, ProtoWriter dest)
@@ -648,7 +648,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (obj)
     {
-      case ReplayHeader.Version.Version1:
+      case ReplayHeader.Version.Initial:
         ProtoWriter.WriteInt32(1, dest);
         break;
       default:
@@ -666,7 +666,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     switch (num)
     {
       case 1:
-        return ReplayHeader.Version.Version1;
+        return ReplayHeader.Version.Initial;
       default:
         source.ThrowEnumException(typeof (ReplayHeader.Version), num);
         return default (ReplayHeader.Version);
@@ -779,13 +779,13 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (obj)
     {
-      case ScoringResult.Zero:
+      case ScoringResult.ScorePending:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case ScoringResult.One:
+      case ScoringResult.ScoreSuccess:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case ScoringResult.Two:
+      case ScoringResult.ScoreFail:
         ProtoWriter.WriteInt32(2, dest);
         break;
       default:
@@ -800,14 +800,14 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
     switch (num)
     {
       case 0:
-        return ScoringResult.Zero;
+        return ScoringResult.ScorePending;
       case 1:
-        return ScoringResult.One;
+        return ScoringResult.ScoreSuccess;
       case 2:
-        return ScoringResult.Two;
+        return ScoringResult.ScoreFail;
       default:
         source.ThrowEnumException(typeof (ScoringResult), num);
-        return ScoringResult.Zero;
+        return ScoringResult.ScorePending;
     }
   }
 
