@@ -1,0 +1,7 @@
+public enum BridgeLinkType
+{
+	Link,
+	Border,
+	BorderSignal,
+	BorderWall
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public sealed class BridgeSaveData
+{
+	public List<BridgeLinkSaveData> links;
+}

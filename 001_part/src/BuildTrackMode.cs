@@ -1,0 +1,6 @@
+public enum BuildTrackMode
+{
+	Single,
+	Odd,
+	Multiple
+}

@@ -1,0 +1,7 @@
+namespace ProtoBuf.UnityDataTypes
+{
+	public struct Float16
+	{
+		public ushort float16;
+	}
+}

@@ -1,0 +1,8 @@
+namespace ProtoBuf.UnityDataTypes
+{
+	public sealed class float2
+	{
+		public float x;
+		public float y;
+	}
+}

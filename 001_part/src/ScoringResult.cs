@@ -1,0 +1,6 @@
+public enum ScoringResult
+{
+	ScorePending,
+	ScoreSuccess,
+	ScoreFail
+}

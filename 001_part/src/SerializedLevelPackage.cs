@@ -1,0 +1,5 @@
+public sealed class SerializedLevelPackage
+{
+	public string package;
+	public bool isUnlocked;
+}

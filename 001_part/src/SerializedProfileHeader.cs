@@ -1,0 +1,9 @@
+public sealed class SerializedProfileHeader
+{
+	public Version version;
+
+	public enum Version
+	{
+		Version1 = 1
+	}
+}

@@ -1,0 +1,5 @@
+public sealed class SerializedTutorialState
+{
+	public string levelId;
+	public bool isTutorialFinished;
+}

@@ -1,0 +1,10 @@
+using ProtoBuf.UnityDataTypes;
+
+namespace TordeRel.Replay.TordeRelReplay
+{
+	public struct QuaternionKeyframe
+	{
+		public Float16 time;
+		public SerializedQuaternion value;
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace TordeRel.Replay.TordeRelReplay.Serialization
+{
+	public sealed class Replay
+	{
+		public List<GameObjectTrack> gameObjectTracks;
+		public float recordingInterval;
+	}
+}

@@ -1,0 +1,12 @@
+using ProtoBuf.UnityDataTypes;
+
+namespace TordeRel.Replay.TordeRelReplay
+{
+	public struct SerializedVector4
+	{
+		public Float16 x;
+		public Float16 y;
+		public Float16 z;
+		public Float16 w;
+	}
+}

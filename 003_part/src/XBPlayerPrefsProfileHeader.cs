@@ -1,0 +1,9 @@
+public sealed class XBPlayerPrefsProfileHeader
+{
+	public Version version;
+
+	public enum Version
+	{
+		Original = 1
+	}
+}
