@@ -21,7 +21,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
             // An existing list is appended to rather than replaced, so reading into a populated
             // instance merges the keyframes.
             var tmp1000 = instance.weightKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.FloatKeyframe>();
-            var oldField = tmp1000;
+            var oldField = instance.weightKeyframes;
             var oldFieldNumber = source.FieldNumber;
             // Repeated entries arrive as consecutive field-1 headers. TryReadFieldHeader consumes
             // the next header only when it carries the same number; otherwise it leaves that
@@ -79,24 +79,24 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
     }
     {
       var tmp1003 = instance.bridgeLinkType;
-      // NORMAL is omitted and reads back as the new instance's starting value for bridgeLinkType.
-      if(tmp1003 != global::BridgeLinkType.NORMAL) { // compare with default values
+      // Link is omitted and reads back as the new instance's starting value for bridgeLinkType.
+      if(tmp1003 != global::BridgeLinkType.Link) { // compare with default values
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         var tmp = tmp1003;
         // Wire values are listed per member, so reordering the C# enum leaves stored data
         // unchanged. A value not listed here throws instead of being written.
         switch(tmp)
         {
-          case global::BridgeLinkType.NORMAL :
+          case global::BridgeLinkType.Link :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
             break;
-          case global::BridgeLinkType.BRIDGE_START_NODE :
+          case global::BridgeLinkType.Border :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
             break;
-          case global::BridgeLinkType.BRIDGE_MID_NODE :
+          case global::BridgeLinkType.BorderSignal :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
             break;
-          case global::BridgeLinkType.BRIDGE_END_NODE :
+          case global::BridgeLinkType.BorderWall :
             global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
             break;
           default:
@@ -151,16 +151,16 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
           switch(enumValue)
           {
             case 0:
-              instance.bridgeLinkType = global::BridgeLinkType.NORMAL;
+              instance.bridgeLinkType = global::BridgeLinkType.Link;
               break;
             case 1:
-              instance.bridgeLinkType = global::BridgeLinkType.BRIDGE_START_NODE;
+              instance.bridgeLinkType = global::BridgeLinkType.Border;
               break;
             case 2:
-              instance.bridgeLinkType = global::BridgeLinkType.BRIDGE_MID_NODE;
+              instance.bridgeLinkType = global::BridgeLinkType.BorderSignal;
               break;
             case 3:
-              instance.bridgeLinkType = global::BridgeLinkType.BRIDGE_END_NODE;
+              instance.bridgeLinkType = global::BridgeLinkType.BorderWall;
               break;
             default:
               source.ThrowEnumException(typeof(global::BridgeLinkType), enumValue);
@@ -170,7 +170,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
         case 4:
             if(instance == null) { instance = new global::TordeRel.Replay.TordeRelReplay.SerializedBridgeLinkColor(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
             var tmp1008 = instance.colorKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.ColorKeyframe>();
-            var oldField = tmp1008;
+            var oldField = instance.colorKeyframes;
             var oldFieldNumber = source.FieldNumber;
             do {
               var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -366,7 +366,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
             // Appends to an existing list. Consecutive field-1 entries are gathered in one pass,
             // in stream order.
             var tmp1022 = instance.isActiveKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.BooleanKeyframe>();
-            var oldField = tmp1022;
+            var oldField = instance.isActiveKeyframes;
             var oldFieldNumber = source.FieldNumber;
             do {
               var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
