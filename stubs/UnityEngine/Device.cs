@@ -88,6 +88,7 @@ namespace UnityEngine
     {
         public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;
         public static string persistentDataPath { get; internal set; } = Path.Combine(Path.GetTempPath(), "UnityPersistentData");
+        public static int targetFrameRate { get; set; } = -1;
 
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
