@@ -6,49 +6,49 @@ using System.Collections.Generic;
 
 namespace AdNetwork
 {
-	public static class Ads
-	{
-		static readonly List<int> pendingRewards = new List<int>();
+    public static class Ads
+    {
+        static readonly List<int> pendingRewards = new List<int>();
 
-		/// <summary>The ads shown so far, e.g. "interstitial Android Level_End", "offerwall iOS".</summary>
-		public static readonly List<string> shown = new List<string>();
+        /// <summary>The ads shown so far, e.g. "interstitial Android Level_End", "offerwall iOS".</summary>
+        public static readonly List<string> shown = new List<string>();
 
-		public static void ShowInterstitial(string placement)
-		{
-			Show("interstitial " + placement);
-		}
+        public static void ShowInterstitial(string placement)
+        {
+            Show("interstitial " + placement);
+        }
 
-		public static void ShowOfferwall(string placement)
-		{
-			Show("offerwall " + placement);
-		}
+        public static void ShowOfferwall(string placement)
+        {
+            Show("offerwall " + placement);
+        }
 
-		/// <summary>Hands each pending offer-wall reward (its coins) to onReward; then none is pending.</summary>
-		public static void FirePendingRewards(Action<int> onReward)
-		{
-			var rewards = pendingRewards.ToArray();
-			pendingRewards.Clear();
-			foreach (var coins in rewards)
-				onReward(coins);
-		}
+        /// <summary>Hands each pending offer-wall reward (its coins) to onReward; then none is pending.</summary>
+        public static void FirePendingRewards(Action<int> onReward)
+        {
+            var rewards = pendingRewards.ToArray();
+            pendingRewards.Clear();
+            foreach (var coins in rewards)
+                onReward(coins);
+        }
 
-		/// <summary>Host only: the player earned these coins on the offer wall.</summary>
-		public static void AddPendingReward(int coins)
-		{
-			pendingRewards.Add(coins);
-		}
+        /// <summary>Host only: the player earned these coins on the offer wall.</summary>
+        public static void AddPendingReward(int coins)
+        {
+            pendingRewards.Add(coins);
+        }
 
-		/// <summary>Host only: nothing shown, nothing pending.</summary>
-		public static void Reset()
-		{
-			shown.Clear();
-			pendingRewards.Clear();
-		}
+        /// <summary>Host only: nothing shown, nothing pending.</summary>
+        public static void Reset()
+        {
+            shown.Clear();
+            pendingRewards.Clear();
+        }
 
-		static void Show(string ad)
-		{
-			Console.WriteLine("Ad network: " + ad);
-			shown.Add(ad);
-		}
-	}
+        static void Show(string ad)
+        {
+            Console.WriteLine("Ad network: " + ad);
+            shown.Add(ad);
+        }
+    }
 }

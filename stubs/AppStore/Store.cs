@@ -4,15 +4,15 @@ using System;
 
 namespace AppStore
 {
-	public static class Store
-	{
-		public const string nothingToRestore = "No purchases to restore";
+    public static class Store
+    {
+        public const string nothingToRestore = "No purchases to restore";
 
-		/// <summary>Restores the player's earlier purchases; there are none, so onFailed gets the store's message.</summary>
-		public static void RestoreTransactions(Action<string> onFailed)
-		{
-			Console.WriteLine("App store: restore: " + nothingToRestore);
-			onFailed(nothingToRestore);
-		}
-	}
+        /// <summary>Restores the player's earlier purchases; there are none, so onFailed gets the store's message.</summary>
+        public static void RestoreTransactions(Action<string> onFailed)
+        {
+            Console.WriteLine("App store: restore: " + nothingToRestore);
+            onFailed(nothingToRestore);
+        }
+    }
 }

@@ -5,41 +5,41 @@ using System.Collections.Generic;
 
 namespace SignInService
 {
-	public static class PlayerAccount
-	{
-		public static bool isSignedIn { get; private set; } = true;
+    public static class PlayerAccount
+    {
+        public static bool isSignedIn { get; private set; } = true;
 
-		/// <summary>The service screens shown so far, e.g. "achievements", "leaderboard all".</summary>
-		public static readonly List<string> shown = new List<string>();
+        /// <summary>The service screens shown so far, e.g. "achievements", "leaderboard all".</summary>
+        public static readonly List<string> shown = new List<string>();
 
-		public static void ShowAchievements()
-		{
-			Show("achievements");
-		}
+        public static void ShowAchievements()
+        {
+            Show("achievements");
+        }
 
-		/// <summary>The leaderboard with this id; null shows all of them.</summary>
-		public static void ShowLeaderboard(string id)
-		{
-			Show("leaderboard " + (id ?? "all"));
-		}
+        /// <summary>The leaderboard with this id; null shows all of them.</summary>
+        public static void ShowLeaderboard(string id)
+        {
+            Show("leaderboard " + (id ?? "all"));
+        }
 
-		public static void SignOut()
-		{
-			Console.WriteLine("Sign-in service: signed out");
-			isSignedIn = false;
-		}
+        public static void SignOut()
+        {
+            Console.WriteLine("Sign-in service: signed out");
+            isSignedIn = false;
+        }
 
-		/// <summary>Host only: signed in, nothing shown.</summary>
-		public static void Reset()
-		{
-			isSignedIn = true;
-			shown.Clear();
-		}
+        /// <summary>Host only: signed in, nothing shown.</summary>
+        public static void Reset()
+        {
+            isSignedIn = true;
+            shown.Clear();
+        }
 
-		static void Show(string screen)
-		{
-			Console.WriteLine("Sign-in service: " + screen);
-			shown.Add(screen);
-		}
-	}
+        static void Show(string screen)
+        {
+            Console.WriteLine("Sign-in service: " + screen);
+            shown.Add(screen);
+        }
+    }
 }
