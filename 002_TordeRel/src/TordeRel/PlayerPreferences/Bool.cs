@@ -1,0 +1,26 @@
+using UnityEngine;
+
+namespace TordeRel.PlayerPreferences
+{
+	/// <summary>
+	/// A bool preference kept in PlayerPrefs as the int 1 or 0; the default holds while the key is
+	/// missing.
+	/// </summary>
+	public class Bool
+	{
+		readonly string key;
+		readonly bool defaultValue;
+
+		public Bool(string key, bool defaultValue)
+		{
+			this.key = key;
+			this.defaultValue = defaultValue;
+		}
+
+		public bool value
+		{
+			get { return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0; }
+			set { PlayerPrefs.SetInt(key, value ? 1 : 0); }
+		}
+	}
+}
