@@ -1,6 +1,6 @@
-// Stand-in for the UnityReplayKit plugin (the native iOS ReplayKit recorder wrapper): the OS answers
-// each call on a later frame through the Started, Stopped and Discarded callbacks, and the preview
-// it would show is logged.
+// Stand-in for the UnityReplayKit plugin (the native iOS ReplayKit recorder wrapper): each call is
+// logged, and the OS answers it on the next frame through the Started, Stopped and Discarded
+// callbacks.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -36,16 +36,21 @@ public class UnityReplayKit : MonoBehaviour
             Instance = null;
     }
 
-    /// <summary>The OS answers the calls of a frame in the next one.</summary>
     void Update()
     {
         for (int count = answers.Count; count > 0; count--)
             answers.Dequeue()();
     }
 
+    void Call(string name, Action answer)
+    {
+        Debug.Log("UnityReplayKit." + name);
+        answers.Enqueue(answer);
+    }
+
     public void StartRecording()
     {
-        answers.Enqueue(() =>
+        Call("StartRecording", () =>
         {
             if (IsRecording)
                 return;
@@ -56,10 +61,10 @@ public class UnityReplayKit : MonoBehaviour
 
     public void StopRecording()
     {
-        answers.Enqueue(Stop);
+        Call("StopRecording", Stop);
     }
 
-    /// <summary>Stopping when not recording is an error the OS answers with no callback.</summary>
+    /// <summary>Stopping when not recording is an error that the OS answers with no callback.</summary>
     void Stop()
     {
         if (!IsRecording)
@@ -68,26 +73,24 @@ public class UnityReplayKit : MonoBehaviour
         Stopped?.Invoke();
     }
 
+    /// <summary>Ends the recording, if any, and throws it away.</summary>
     public void Discard()
     {
-        answers.Enqueue(() =>
+        Call("Discard", () =>
         {
             IsRecording = false;
             Discarded?.Invoke();
         });
     }
 
+    /// <summary>The preview of the recording is the OS's sharing view.</summary>
     public void StopRecordingAndShowPreview()
     {
-        answers.Enqueue(() =>
-        {
-            Stop();
-            Debug.Log("ReplayKit: preview shown");
-        });
+        Call("StopRecordingAndShowPreview", Stop);
     }
 
     public void ShowPreview()
     {
-        Debug.Log("ReplayKit: preview shown");
+        Call("ShowPreview", () => { });
     }
 }
