@@ -97,7 +97,7 @@ public class WindowsSharingTests : SceneTest, IDisposable
 	[Fact]
 	public void CaptureIsNotRealTimeWhenThePreferenceIsOff()
 	{
-		new TordeRel.PlayerPreferences.Bool("isRealtimeReplayRecordingEnabled", true).value = false;
+		PlayerPrefs.SetInt("isRealtimeReplayRecordingEnabled", 0);
 		LoadLevel();
 		Assert.False(capture._isRealTime);
 	}

@@ -3,8 +3,7 @@ using UnityEngine;
 namespace TordeRel.PlayerPreferences
 {
 	/// <summary>
-	/// A bool preference kept in PlayerPrefs as the int 1 or 0; the default holds while the key is
-	/// missing.
+	/// A bool preference kept in PlayerPrefs under its key.
 	/// </summary>
 	public class Bool
 	{
@@ -20,7 +19,6 @@ namespace TordeRel.PlayerPreferences
 		public bool value
 		{
 			get { return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0; }
-			set { PlayerPrefs.SetInt(key, value ? 1 : 0); }
 		}
 	}
 }
