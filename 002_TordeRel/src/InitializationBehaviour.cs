@@ -94,8 +94,8 @@ public class InitializationBehaviour : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Assigns at once the active component of the scene that is or implements T (null, and an error
-	/// in the log, when there is none), and returns a wait that finishes when its AwakeEx has.
+	/// Assigns at once the component of the active scene objects that is or implements T (null, and an
+	/// error in the log, when there is none), and returns a wait that finishes when its AwakeEx has.
 	/// </summary>
 	protected IEnumerable GetService<T>(out T service) where T : class
 	{
@@ -112,10 +112,7 @@ public class InitializationBehaviour : MonoBehaviour
 
 	IEnumerable FindService<T>(out T service, bool isRequired) where T : class
 	{
-		service = FindObjectsOfType(typeof(T))
-			.Where(o => !(o is Behaviour) || ((Behaviour)o).enabled)
-			.OfType<T>()
-			.FirstOrDefault();
+		service = FindObjectsOfType(typeof(T)).OfType<T>().FirstOrDefault();
 		if (service == null && isRequired)
 			Debug.LogError(GetType().Name + ": no service " + typeof(T).Name + " in the scene");
 
