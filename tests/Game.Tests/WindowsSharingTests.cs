@@ -72,6 +72,7 @@ public class WindowsSharingTests : SceneTest, IDisposable
 		Assert.Same(capture, sharer.capture);
 		Assert.Same(layers, sharer.layerManager);
 		Assert.Same(capture.GetComponent<UnityAudioCapture>(), capture._audioCapture);
+		Assert.True(capture.enabled && capture._audioCapture.enabled);
 		Assert.True(capture._isRealTime);
 		Assert.Equal(new Vector2(800, 600), capture._maxVideoSize);
 		Assert.True(videoSharer.isSupportedPlatform);
@@ -195,7 +196,8 @@ public class WindowsSharingTests : SceneTest, IDisposable
 		{
 			var camera = new GameObject("Main Camera", typeof(Camera));
 			capture = camera.AddComponent<CaptureFromCamera>();
-			camera.AddComponent<UnityAudioCapture>();
+			capture.enabled = false;
+			camera.AddComponent<UnityAudioCapture>().enabled = false;
 			camera.AddComponent<AVProMovieCaptureVideoSharerProvider>();
 			sharer = Add<WindowsVideoSharer>("VideoSharer");
 			layers = Add<LayerManager>("Layers");
