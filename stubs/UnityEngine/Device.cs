@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -13,7 +12,6 @@ namespace UnityEngine
 
         public static float time { get { return (float)scaledTime; } }
         public static float deltaTime { get; internal set; }
-        public static float unscaledTime { get { return (float)unscaledTimeValue; } }
         public static float unscaledDeltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
@@ -71,10 +69,8 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldLastFrame.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return !held.Contains(key) && heldLastFrame.Contains(key); }
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
     }
 
     public enum RuntimePlatform
@@ -110,7 +106,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Application.Log(message + "", "", LogType.Log); }
-        public static void LogWarning(object message) { Application.Log(message + "", "", LogType.Warning); }
         public static void LogError(object message) { Application.Log(message + "", "", LogType.Error); }
         public static void LogException(Exception exception) { Application.Log(exception.GetType().Name + ": " + exception.Message, exception.StackTrace, LogType.Exception); }
     }
@@ -118,22 +113,14 @@ namespace UnityEngine
     /// <summary>Preferences kept in memory for the run.</summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
-        public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
+        public static void DeleteAll() { ints.Clear(); }
+        public static void SetInt(string key, int value) { ints[key] = value; }
 
-        static T Get<T>(string key, T defaultValue)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return values.TryGetValue(key, out var value) && value is T typed ? typed : defaultValue;
+            return ints.TryGetValue(key, out var value) ? value : defaultValue;
         }
     }
 }

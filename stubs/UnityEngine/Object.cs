@@ -60,12 +60,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (!IsNull(obj))
-                obj.DestroyNow();
-        }
-
         internal virtual void DestroyNow()
         {
             destroyed = true;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -21,22 +20,14 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             var request = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, MapAddress(url));
             if (form != null)
                 request.Content = form.BuildContent();
             Task.Run(() => Send(request));
         }
 
-        public string url { get; private set; }
         public string error { get; private set; }
-        public byte[] bytes { get; private set; }
         public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
-
-        public string text
-        {
-            get { return bytes == null ? "" : Encoding.UTF8.GetString(bytes); }
-        }
 
         public bool isDone
         {
@@ -54,7 +45,6 @@ namespace UnityEngine
             {
                 using (var response = await client.SendAsync(request))
                 {
-                    bytes = await response.Content.ReadAsByteArrayAsync();
                     responseHeaders = response.Headers.Concat(response.Content.Headers)
                         .ToDictionary(h => h.Key, h => string.Join(", ", h.Value));
                     if (!response.IsSuccessStatusCode)
