@@ -14,6 +14,7 @@ namespace TordeRel.Replay
 		Pauser pauser;
 		bool isStarted;
 		float time;
+		float endTime;
 
 		public event Action EndReached;
 
@@ -44,7 +45,9 @@ namespace TordeRel.Replay
 
 		public void Play()
 		{
-			time = replay.gameObjectTracks.Where(track => track.hasKeyframes).Min(track => track.firstKey);
+			var tracks = replay.gameObjectTracks.Where(track => track.hasKeyframes).ToList();
+			time = tracks.Min(track => track.firstKey);
+			endTime = tracks.Max(track => track.lastKey);
 			isStarted = true;
 		}
 
@@ -61,7 +64,7 @@ namespace TordeRel.Replay
 			}
 
 			time += Time.deltaTime;
-			if (time >= replay.gameObjectTracks.Where(track => track.hasKeyframes).Max(track => track.lastKey))
+			if (time >= endTime)
 			{
 				isStarted = false;
 				if (EndReached != null)
