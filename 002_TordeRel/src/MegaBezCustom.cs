@@ -139,8 +139,6 @@ public class MegaBezVector3KeyControl : MegaControl
 		for ( int i = 0; i < Keys.Length; i++)
 		{
 			Keys[i].val += scl;
-			Keys[i].intan += scl;
-			Keys[i].outtan += scl;
 		}
 
 		InitKeys();

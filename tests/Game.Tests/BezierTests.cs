@@ -65,10 +65,8 @@ public class BezierTests
 			Near(Vector3.Scale(value, scale), scaled.GetVector3(t));
 			Near(value * 2f, scaledBy2.GetVector3(t));
 			Near(rotation * value, rotated.GetVector3(t));
+			Near(value + offset, moved.GetVector3(t));
 		}
-		// Move shifts the tangents as well as the values, so only the keys move by the offset.
-		foreach (float t in new[] { 0f, 3f, 4f })
-			Near(original.GetVector3(t) + offset, moved.GetVector3(t));
 	}
 
 	/// <summary>
