@@ -1,6 +1,7 @@
 // Stand-in for the AVPro Movie Capture plugin's camera capture and audio capture components (a
 // renderer and encoder). Nothing is rendered or encoded: a capture writes a placeholder file at the
-// forced file name and counts the seconds of video it would have encoded.
+// forced file name and counts the frames of video it would have encoded.
+using System;
 using System.IO;
 using UnityEngine;
 
@@ -9,7 +10,7 @@ namespace RenderHeads.Media.AVProMovieCapture
     public class CaptureFromCamera : MonoBehaviour
     {
         /// <summary>The plugin's default frame rate.</summary>
-        const float FrameRate = 30f;
+        const uint FrameRate = 30;
 
         public string _forceFilename;
         public bool _isRealTime = true;
@@ -17,11 +18,11 @@ namespace RenderHeads.Media.AVProMovieCapture
         public UnityAudioCapture _audioCapture;
 
         bool capturing;
-        float encodedSeconds;
+        double encodedFrames;
 
         public uint TotalEncodedSeconds
         {
-            get { return (uint)encodedSeconds; }
+            get { return (uint)Math.Round(encodedFrames) / FrameRate; }
         }
 
         /// <summary>Creates the capture file (and its folder) and starts encoding frames.</summary>
@@ -29,19 +30,19 @@ namespace RenderHeads.Media.AVProMovieCapture
         {
             Directory.CreateDirectory(Path.GetDirectoryName(_forceFilename));
             File.WriteAllText(_forceFilename, "");
-            encodedSeconds = 0;
+            encodedFrames = 0;
             capturing = true;
             return true;
         }
 
         /// <summary>
-        /// One frame is encoded each rendered frame: in real time it covers the time that passed,
-        /// otherwise the game runs at the capture rate and each frame is one frame of video.
+        /// In real time the frames at the capture rate that cover the time that passed are encoded,
+        /// otherwise the game runs at the capture rate and each rendered frame is one frame of video.
         /// </summary>
         void LateUpdate()
         {
             if (capturing)
-                encodedSeconds += _isRealTime ? Time.unscaledDeltaTime : 1f / FrameRate;
+                encodedFrames += _isRealTime ? Time.unscaledDeltaTime * FrameRate : 1;
         }
 
         /// <summary>Finishes the capture file with a description of what was captured.</summary>

@@ -83,7 +83,7 @@ public class WindowsSharingTests : SceneTest, IDisposable
 		Assert.Equal(data + "/Replays/" + sharer.replayName, sharer.replayPath);
 		Assert.Matches($"^BC_Stunts_Level03_{now.Year}-{now.Month}-{now.Day}_\\d+-\\d+-\\d+\\.avi$", sharer.replayName);
 		Assert.True(File.Exists(sharer.replayPath));
-		Host.Run(2.5f);
+		Host.Run(2);
 		videoSharer.StopRecording();
 		videoSharer.StopRecording();
 		Assert.Equal(1, stops);
