@@ -48,11 +48,12 @@ public class UnityReplayKit : MonoBehaviour
         answers.Enqueue(answer);
     }
 
+    /// <summary>A device without ReplayKit refuses with no callback.</summary>
     public void StartRecording()
     {
         Call("StartRecording", () =>
         {
-            if (IsRecording)
+            if (IsRecording || !isAvailableOnDevice)
                 return;
             IsRecording = true;
             Started?.Invoke();
