@@ -8,6 +8,7 @@ using OldFingerGestures;
 using RenderHeads.Media.AVProMovieCapture;
 using TordeRel;
 using TordeRel.Replay;
+using TordeRel.Replay.TordeRelReplay;
 using TordeRel.VideoSharing;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -36,6 +37,9 @@ static class Program
 		Screen.SetResolution(1280, 720, true);
 		NativePlugin.hostAVIVideoCodecs = new[] { "Microsoft Windows Media Video 9" };
 		Console.WriteLine("Platform: " + platform.Item2);
+		// The Android player has turned automatic video recording off, so Share films the replay.
+		if (platform.Item1 == "android")
+			PlayerPrefs.SetInt("AutomaticVideoRecording", 0);
 
 		Host.LoadScene("Canyon_03", () => BuildScene(platform.Item1));
 		Host.Frame();
@@ -62,7 +66,8 @@ static class Program
 		var track = replay.gameObjectTracks[0];
 		Console.WriteLine("Replay recorded: " + replay.gameObjectTracks.Count + " track, keys " + track.firstKey.ToString("F2") + " to " + track.lastKey.ToString("F2") + " s, "
 			+ track.transform.positionKeyframes.Count + " position keyframes");
-		Console.WriteLine("Recording stopped after " + videoSharing.recordingDuration.ToString("F2") + " s; the sharer has a video: " + sharer.hasRecording + "; score " + scoring.totalScore);
+		Console.WriteLine((sharer.hasRecording ? "Recording stopped after " + videoSharing.recordingDuration.ToString("F2") + " s" : "The run was not recorded")
+			+ "; the sharer has a video: " + sharer.hasRecording + "; score " + scoring.totalScore);
 
 		Console.WriteLine("== Share");
 		videoSharing.Share();
@@ -207,6 +212,13 @@ static class Program
 				}
 				break;
 			case "android":
+				var player = UnityEngine.Object.FindObjectOfType<ReplayPlayer>();
+				var instance = ReplayInstanceParents.levelInstanceParent.transform.GetChild(0);
+				Console.WriteLine("Filming the replay: " + player.isPlaying + "; its vehicle at " + instance.position);
+				Host.Run(1);
+				Console.WriteLine("One second later: vehicle at " + instance.position);
+				Host.Run(2);
+				Console.WriteLine("Replay ended: " + !player.isPlaying + "; vehicle at " + instance.position + ", where the run ended");
 				Console.WriteLine("Sharing dialog: " + string.Join(", ", Host.guiControls));
 				Host.ClickGui("Share");
 				Host.Frame();

@@ -55,7 +55,7 @@ public class ReplayTests : SceneTest
     }
 
     [Fact]
-    public void TheRunIsRecordedAtItsIntervalUntilTheLevelLeavesDriveAndPlayedOverItsSpan()
+    public void TheRunIsRecordedAtItsIntervalUntilTheLevelLeavesDriveAndPlayedOverItsSpanMovingItsInstance()
     {
         ReplayRecording recording = null;
         GameObject car = null;
@@ -63,6 +63,8 @@ public class ReplayTests : SceneTest
         {
             var level = new GameObject("Level", typeof(LevelStateMachine), typeof(DriveModeRun), typeof(ReplayPlayer), typeof(Pauser));
             car = new GameObject("Car");
+            car.transform.rotation = Quaternion.AngleAxis(90, new Vector3(0, 0, 1));
+            car.transform.localScale = new Vector3(2, 2, 2);
             recording = level.AddComponent<ReplayRecording>();
             recording.trackedObjects.Add(car);
             recording.recordingInterval = 0.1f;
@@ -93,7 +95,13 @@ public class ReplayTests : SceneTest
         int ends = 0;
         player.EndReached += () => ends++;
         player.Play();
-        Host.Run(0.5f);
+        Host.Run(0.45f);
+        var instances = ReplayInstanceParents.levelInstanceParent.transform;
+        var instance = instances.GetChild(0);
+        Assert.Equal(keys.Last(k => Half(k.time) <= 0.45f).x, instance.position.x);
+        Assert.Equal((0.7071f, 0.7071f), (instance.rotation.z, instance.rotation.w), (a, b) => Math.Abs(a.Item1 - b.Item1) + Math.Abs(a.Item2 - b.Item2) < 1e-4f);
+        Assert.True(instance.localScale == new Vector3(2, 2, 2));
+        Host.Run(0.05f);
         recording.GetComponent<Pauser>().isPaused = true;
         Assert.True(player.isPaused && !player.isPlaying);
         Host.Run(1);
@@ -103,5 +111,9 @@ public class ReplayTests : SceneTest
         Host.Run(0.1f);
         Assert.Equal(1, ends);
         Assert.False(player.isPlaying || player.isPaused);
+        Assert.Equal(keys.Last().x, instance.position.x);
+        player.Stop();
+        Host.Frame();
+        Assert.Equal(0, instances.childCount);
     }
 }
