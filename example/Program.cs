@@ -33,7 +33,7 @@ static class Program
 		}
 
 		Host.platform = platform.Item2;
-		Host.persistentDataPath = Directory.CreateTempSubdirectory("BridgeStunts").FullName;
+		Host.persistentDataPath = Directory.CreateTempSubdirectory("game").FullName;
 		Screen.SetResolution(1280, 720, true);
 		NativePlugin.hostAVIVideoCodecs = new[] { "Microsoft Windows Media Video 9" };
 		Console.WriteLine("Platform: " + platform.Item2);
