@@ -104,12 +104,25 @@ namespace TordeRel.Replay
 		}
 
 		/// <summary>
-		/// The last key at or before the play time, or the first key before it starts.
+		/// The last key at or before the play time, or the first key before it starts. The keys are
+		/// in time order, as they were recorded, so a binary search finds it.
 		/// </summary>
 		T KeyAt<T>(List<T> keys, Func<T, Float16> keyTime)
 		{
-			int index = keys.FindLastIndex(key => ToFloat(keyTime(key)) <= time);
-			return keys[Math.Max(index, 0)];
+			int low = 0, high = keys.Count - 1;
+			while (low < high)
+			{
+				int middle = (low + high + 1) / 2;
+				if (ToFloat(keyTime(keys[middle])) <= time)
+				{
+					low = middle;
+				}
+				else
+				{
+					high = middle - 1;
+				}
+			}
+			return keys[low];
 		}
 
 		/// <summary>
