@@ -11,6 +11,8 @@ public class CSScrollBar : Scrollbar
     /// </summary>
     public override void OnBeginDrag(PointerEventData eventData)
     {
+        base.OnBeginDrag(eventData);
+
         if (onBeginDrag != null)
         {
             onBeginDrag();
