@@ -462,14 +462,14 @@ public class CameraMovement : InitializationBehaviour
 		// Drag offsets are in screen pixels; multiplying by the world units per pixel makes a
 		// finger drag move the world by the same visible distance at any zoom level.
 		scrollDelta += dragInputPanOffset * screenToWorldFactor;
-		// Cleared after use so each accumulated drag is applied once; gestures arriving between
-		// frames add up in dragInputPanOffset until the next Update.
-		dragInputPanOffset = Vector2.zero;
 
 		// Tiny deltas are skipped so an idle frame neither scrolls nor requests a high frame rate.
 		if (scrollDelta.SqrMagnitude () > 0.001f) 
 		{
 			ScrollCamera(scrollDelta);
+			// Cleared once applied, so each drag moves the camera once; a drag too small to apply
+			// keeps adding up in dragInputPanOffset, with the gestures of later frames, until it is.
+			dragInputPanOffset = Vector2.zero;
 		}
 	}
 

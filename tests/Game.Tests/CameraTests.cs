@@ -96,6 +96,22 @@ public class CameraTests : SceneTest
     }
 
     [Fact]
+    public void ASlowTwoFingerDragAddsUpUntilItPans()
+    {
+        LoadLevel();
+        Host.touches = new[] { Finger(0, 900, 0, TouchPhase.Began), Finger(1, 1000, 0, TouchPhase.Began) };
+        Host.Frame();
+        for (int i = 1; i <= 10; i++)
+        {
+            Host.touches = new[] { Finger(0, 900 - i, -1), Finger(1, 1000 - i, -1) };
+            Host.Frame();
+        }
+        Host.touches = new[] { Finger(0, 890, 0, TouchPhase.Stationary), Finger(1, 990, 0, TouchPhase.Stationary) };
+        Host.Frame();
+        Assert.Equal(10 * startFactor, movement.GetCameraPos().x, 3);
+    }
+
+    [Fact]
     public void JointHandleScalesFromZoomedInToZoomedOutAcrossTheZoomRange()
     {
         Transform handle = null;
