@@ -14,7 +14,7 @@ public class LevelStartInterstitialAd : InitializationBehaviour
         
         if(!hasShown)
         {
-            AdProvider.ShowFullscreenAd(AdLocation.Level_End);
+            AdProvider.ShowFullscreenAd(AdLocation.Level_Start);
             
             hasShown = true;
         }

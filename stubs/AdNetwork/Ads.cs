@@ -10,7 +10,7 @@ namespace AdNetwork
     {
         static readonly List<int> pendingRewards = new List<int>();
 
-        /// <summary>The ads shown so far, e.g. "interstitial Android Level_End", "offerwall iOS".</summary>
+        /// <summary>The ads shown so far, e.g. "interstitial Android Level_Start", "offerwall iOS".</summary>
         public static readonly List<string> shown = new List<string>();
 
         public static void ShowInterstitial(string placement)

@@ -63,7 +63,7 @@ public class StoreAndAdsTests : SceneTest
 
         Add<LevelStartInterstitialAd>("Next level ad");
         Host.Frame();
-        Assert.Equal(new[] { "interstitial Android Level_End", "interstitial Android Level_End" }, Ads.shown);
+        Assert.Equal(new[] { "interstitial Android Level_Start", "interstitial Android Level_Start" }, Ads.shown);
     }
 
     [Theory]

@@ -6,6 +6,6 @@ namespace TordeRel.AdProvider
 	public enum AdLocation
 	{
 		Drive_To_Build,
-		Level_End
+		Level_Start
 	}
 }
