@@ -131,7 +131,7 @@ public class ReplayKitVideoSharer : InitializationBehaviour, IVideoSharer
 	void IVideoSharer.PauseRecording ()
 	{
 		state = State.Paused;
-		UnityReplayKit.Instance.Discard ();
+		UnityReplayKit.Instance.StopRecording ();
 	}
 
 	void IVideoSharer.StopRecording ()

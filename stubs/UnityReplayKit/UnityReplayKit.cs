@@ -1,6 +1,6 @@
 // Stand-in for the UnityReplayKit plugin (the native iOS ReplayKit recorder wrapper): each call is
-// logged, and the OS answers it on the next frame through the Started, Stopped and Discarded
-// callbacks.
+// logged, and the OS answers it on the next frame through the Started and Stopped callbacks.
+// Nothing here discards a recording, so Discarded, which the game listens to, is never raised.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,7 +14,9 @@ public class UnityReplayKit : MonoBehaviour
 
     public event Action Started;
     public event Action Stopped;
+#pragma warning disable CS0067
     public event Action Discarded;
+#pragma warning restore CS0067
 
     readonly Queue<Action> answers = new Queue<Action>();
 
@@ -72,16 +74,6 @@ public class UnityReplayKit : MonoBehaviour
             return;
         IsRecording = false;
         Stopped?.Invoke();
-    }
-
-    /// <summary>Ends the recording, if any, and throws it away.</summary>
-    public void Discard()
-    {
-        Call("Discard", () =>
-        {
-            IsRecording = false;
-            Discarded?.Invoke();
-        });
     }
 
     /// <summary>The preview of the recording is the OS's sharing view.</summary>

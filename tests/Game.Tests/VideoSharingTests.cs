@@ -240,8 +240,8 @@ public class VideoSharingTests : SceneTest, IDisposable
         Assert.True(video.isPaused);
         video.ShowSharingInterface();
         Host.Frame();
-        Assert.True(video.isStopped && !video.hasRecording);
-        Assert.Equal(new[] { "StopRecordingAndShowPreview", "ShowPreview", "StartRecording", "Discard", "StopRecordingAndShowPreview" },
+        Assert.True(video.isStopped && video.hasRecording);
+        Assert.Equal(new[] { "StopRecordingAndShowPreview", "ShowPreview", "StartRecording", "StopRecording", "StopRecordingAndShowPreview" },
             log.Where(m => m.StartsWith("UnityReplayKit.")).Select(m => m.Substring(15)));
     }
 
