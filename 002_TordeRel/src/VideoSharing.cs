@@ -334,6 +334,11 @@ public class VideoSharing : InitializationBehaviour
 
         if (hasVideoOfCurrentRun && videoSharer.hasRecording)
         {
+            // A run still being recorded, as on the level-finish screen, is timed as it stops.
+            if (videoSharer.isRecording)
+            {
+                StopTimer();
+            }
             videoSharer.StopRecording();
 
             SetMetadata();

@@ -160,6 +160,19 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
+    public void J10_ShareOnTheLevelFinishScreenStopsTheRunsRecordingAndTimesIt()
+    {
+        var sharer = Level<LoggingSharer>();
+        machine.ChangeState(LevelState.Drive);
+        Host.Run(2);
+        machine.ChangeState(LevelState.LevelFinish);
+
+        sharing.Share();
+        Assert.Equal(new[] { "Start", "Stop", "Show" }, sharer.calls);
+        Assert.Equal(2, (float)sharer.metadata["Time"], 3);
+    }
+
+    [Fact]
     public void J10_AnApplicationPausePausesTheRecordingAndResumesIt()
     {
         var sharer = Level<LoggingSharer>();
