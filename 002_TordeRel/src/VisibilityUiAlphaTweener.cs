@@ -42,6 +42,7 @@ public class VisibilityUiAlphaTweener : VisibilityAnimator
 				// The start colour is set explicitly, so each run covers the full alpha range.
 				image.color = initialColor;
                 _tween = image.DOBlendableColor(targetColor, duration).SetDelay(delay).OnComplete(OnTweenComplete).SetRelative().SetEase(Ease.InOutQuad);
+				RegisterAnimation();
 			}
 			else
             {

@@ -98,6 +98,12 @@ public class VisibilityTests : SceneTest
         binding.Data = true;
         Host.Run(0.25f);
         Assert.Equal(1f, image.color.a, 3);
+
+        binding.Data = false;
+        Host.Run(0.1f);
+        binding.Data = true;
+        Host.Run(0.3f);
+        Assert.Equal(1f, image.color.a, 3);
     }
 
     [Fact]
