@@ -103,7 +103,10 @@ public class WindowsConvertGif : CSButton
 		myProcess.EnableRaisingEvents = true;
 		// Explorer opens on the GIF only once ffmpeg exits; the upload page below opens right away
 		// without waiting.
-		myProcess.Exited += (sender, e) => Process.Start ("explorer.exe", explorerArguments);
+		myProcess.Exited += (sender, e) => {
+			Process.Start ("explorer.exe", explorerArguments)?.Dispose ();
+			myProcess.Dispose ();
+		};
 		myProcess.Start ();
 
 		Application.OpenURL ("http://giphy.com/create/upload");
