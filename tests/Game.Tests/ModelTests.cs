@@ -148,7 +148,7 @@ public class ModelTests
         RoundTrip(Bridges, new ReplayHeader { version = ReplayHeader.Version.Initial });
     }
 
-    // The field-level pieces and the root-level enum pieces in .7 must agree on each member's wire number.
+    // The field-level pieces and the root-level enum pieces (BridgeConstructorSerializer.KeysAndEnums) must agree on each member's wire number.
     [Fact]
     public void J1_EnumsKeepTheirWireNumberAtRootAndInAField()
     {
