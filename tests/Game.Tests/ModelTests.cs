@@ -57,7 +57,7 @@ public class ModelTests
     static List<ColorKeyframe> Colors() => new() { new ColorKeyframe { time = H(7), value = new SerializedColor32 { r = 1, g = 2, b = 200, a = 255 } } };
 
     [Fact]
-    public void J1_BridgeAndHeaderRoundTrip()
+    public void BridgeAndHeaderRoundTrip()
     {
         var links = (from BridgeLinkType type in Enum.GetValues(typeof(BridgeLinkType))
                      from BuildTrackMode mode in Enum.GetValues(typeof(BuildTrackMode))
@@ -73,7 +73,7 @@ public class ModelTests
     }
 
     [Fact]
-    public void J1_ProfileAndHeaderRoundTrip()
+    public void ProfileAndHeaderRoundTrip()
     {
         var autosave = new SerializedBridgeSavegame { id = "a", name = "Autosave", lastWriteTimeTicks = 638000000000000000 };
         var bridge = new SerializedBridgeSavegame { id = "b", name = "Mine", lastWriteTimeTicks = 5 };
@@ -114,7 +114,7 @@ public class ModelTests
     }
 
     [Fact]
-    public void J1_ReplayAndHeaderRoundTrip()
+    public void ReplayAndHeaderRoundTrip()
     {
         var particle = new SerializedParticle
         {
@@ -150,7 +150,7 @@ public class ModelTests
 
     // The field-level pieces and the root-level enum pieces (BridgeConstructorSerializer.KeysAndEnums) must agree on each member's wire number.
     [Fact]
-    public void J1_EnumsKeepTheirWireNumberAtRootAndInAField()
+    public void EnumsKeepTheirWireNumberAtRootAndInAField()
     {
         static byte[] Bytes(object value) { var s = new MemoryStream(); Bridges.Serialize(s, value); return s.ToArray(); }
         static void Check<T>(Func<T, object> holder) where T : Enum
@@ -173,7 +173,7 @@ public class ModelTests
     }
 
     [Fact]
-    public void J2_PlayerPrefsProfileAndHeaderRoundTrip()
+    public void PlayerPrefsProfileAndHeaderRoundTrip()
     {
         RoundTrip(Prefs, new XBPlayerPrefsProfile
         {

@@ -12,7 +12,7 @@ public class ReplayTests : SceneTest
     static float Half(ProtoBuf.UnityDataTypes.Float16 value) => (float)BitConverter.UInt16BitsToHalf(value.float16);
 
     [Fact]
-    public void J18_ATrackRecorderKeysItsTrackAndStopsOnceItsObjectIsDestroyed()
+    public void ATrackRecorderKeysItsTrackAndStopsOnceItsObjectIsDestroyed()
     {
         var car = new GameObject("Car");
         var track = new GameObjectTrack();
@@ -39,7 +39,7 @@ public class ReplayTests : SceneTest
     }
 
     [Fact]
-    public void J18_ReplayInstanceParentsMakesTheLevelParentWhenMissingAndFindsTheGuiParent()
+    public void ReplayInstanceParentsMakesTheLevelParentWhenMissingAndFindsTheGuiParent()
     {
         var level = ReplayInstanceParents.levelInstanceParent;
         Assert.Equal("[LevelReplayInstances]", level.name);

@@ -92,7 +92,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J10_TheRunIsRecordedAndItsVideoSharedWithTheRunsMetadata()
+    public void TheRunIsRecordedAndItsVideoSharedWithTheRunsMetadata()
     {
         var sharer = Level<LoggingSharer>();
         machine.ChangeState(LevelState.Drive);
@@ -116,7 +116,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J10_WithoutAVideoShareRecordsTheReplayAndShowsTheInterfaceASecondAfterItsEnd()
+    public void WithoutAVideoShareRecordsTheReplayAndShowsTheInterfaceASecondAfterItsEnd()
     {
         PlayerPrefs.SetInt("AutomaticVideoRecording", 0);
         IVideoSharer video = Level<DummyVideoSharer>();
@@ -140,7 +140,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J10_ALoadedReplaySavegamesScoreAndDateGoIntoTheMetadata()
+    public void ALoadedReplaySavegamesScoreAndDateGoIntoTheMetadata()
     {
         var sharer = Level<LoggingSharer>();
         machine.ChangeState(LevelState.Drive);
@@ -160,7 +160,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J10_ShareOnTheLevelFinishScreenStopsTheRunsRecordingAndTimesIt()
+    public void ShareOnTheLevelFinishScreenStopsTheRunsRecordingAndTimesIt()
     {
         var sharer = Level<LoggingSharer>();
         machine.ChangeState(LevelState.Drive);
@@ -173,7 +173,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J10_AnApplicationPausePausesTheRecordingAndResumesIt()
+    public void AnApplicationPausePausesTheRecordingAndResumesIt()
     {
         var sharer = Level<LoggingSharer>();
         machine.ChangeState(LevelState.Drive);
@@ -187,7 +187,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J10_J14_TheDummysDialogSharesAndTheUploadIsTrackedWithTheLevel()
+    public void TheDummysDialogSharesAndTheUploadIsTrackedWithTheLevel()
     {
         IVideoSharer video = Level<DummyVideoSharer>();
         machine.ChangeState(LevelState.Drive);
@@ -214,7 +214,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     [InlineData(typeof(DummyVideoSharer), "isRecordingEnabled")]
     [InlineData(typeof(DummyVideoSharer), "isSupportedPlatform")]
     [InlineData(typeof(DisabledVideoSharer), null)]
-    public void J10_J14_ShareDoesNothingWhenTheSharerCannotRecordOrShare(Type sharerType, string offField)
+    public void ShareDoesNothingWhenTheSharerCannotRecordOrShare(Type sharerType, string offField)
     {
         var sharer = Level(sharerType);
         if (offField != null)
@@ -230,7 +230,7 @@ public class VideoSharingTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void J13_TheReplayKitSharerFollowsTheRecorderAndStopsBeforeItsPreviewOnlyWhenActive()
+    public void TheReplayKitSharerFollowsTheRecorderAndStopsBeforeItsPreviewOnlyWhenActive()
     {
         var kit = Level<ReplayKitVideoSharer>();
         IVideoSharer video = kit;

@@ -16,7 +16,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J11 and J12: the Windows sharer records the level through the capture plugin, and the replay tools
+/// The Windows sharer records the level through the capture plugin, and the replay tools
 /// turn the replay into a GIF, show it in Explorer and upload it. The test is the host: it sets
 /// persistentDataPath, puts stubs/ (Explorer) on PATH, links the game's .\ffmpeg.exe into the working
 /// directory, and serves the bucket with the S3 replacement through WWW_ADDRESS_MAP.
