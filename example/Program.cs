@@ -24,28 +24,28 @@ static class Program
 
 	static int Main(string[] args)
 	{
-		var platforms = new[] { ("windows", RuntimePlatform.WindowsPlayer), ("ios", RuntimePlatform.IPhonePlayer), ("android", RuntimePlatform.Android), ("desktop", RuntimePlatform.LinuxPlayer) };
-		var platform = platforms.FirstOrDefault(p => args.Length == 1 && p.Item1 == args[0]);
-		if (platform.Item1 == null)
+		(string name, RuntimePlatform runtimePlatform)[] platforms = { ("windows", RuntimePlatform.WindowsPlayer), ("ios", RuntimePlatform.IPhonePlayer), ("android", RuntimePlatform.Android), ("desktop", RuntimePlatform.LinuxPlayer) };
+		var platform = platforms.FirstOrDefault(p => args.Length == 1 && p.name == args[0]);
+		if (platform.name == null)
 		{
 			Console.Error.WriteLine("usage: dotnet run --project example -- windows|ios|android|desktop");
 			return 2;
 		}
 
-		Host.platform = platform.Item2;
+		Host.platform = platform.runtimePlatform;
 		Host.persistentDataPath = Directory.CreateTempSubdirectory("game").FullName;
 		Screen.SetResolution(1280, 720, true);
 		NativePlugin.hostAVIVideoCodecs = new[] { "Microsoft Windows Media Video 9" };
-		Console.WriteLine("Platform: " + platform.Item2);
+		Console.WriteLine("Platform: " + platform.runtimePlatform);
 		// The Android player has turned automatic video recording off, so Share films the replay.
-		if (platform.Item1 == "android")
+		if (platform.name == "android")
 			PlayerPrefs.SetInt("AutomaticVideoRecording", 0);
 
-		Host.LoadScene("Canyon_03", () => BuildScene(platform.Item1));
+		Host.LoadScene("Canyon_03", () => BuildScene(platform.name));
 		Host.Frame();
 
 		Step("Build", LevelState.Build);
-		Feed(platform.Item2 == RuntimePlatform.IPhonePlayer || platform.Item2 == RuntimePlatform.Android);
+		Feed(platform.runtimePlatform == RuntimePlatform.IPhonePlayer || platform.runtimePlatform == RuntimePlatform.Android);
 
 		Step("Drive", LevelState.Drive);
 		var sharer = (IVideoSharer)UnityEngine.Object.FindObjectsOfType(typeof(IVideoSharer)).Single();
@@ -72,7 +72,7 @@ static class Program
 		Console.WriteLine("== Share");
 		videoSharing.Share();
 		Host.Run(0.1f);
-		Share(platform.Item1);
+		Share(platform.name);
 		return 0;
 	}
 
