@@ -87,18 +87,18 @@ namespace TordeRel.Replay
 		{
 			for (int i = 0; i < tracks.Count; i++)
 			{
-				var keyframes = tracks[i].transform;
-				if (keyframes == null || keyframes.positionKeyframes.Count == 0)
+				var serializedTransform = tracks[i].transform;
+				if (serializedTransform == null || serializedTransform.positionKeyframes.Count == 0)
 				{
 					continue;
 				}
 
 				var transform = instances[i].transform;
-				var position = KeyAt(keyframes.positionKeyframes, key => key.time);
+				var position = KeyAt(serializedTransform.positionKeyframes, key => key.time);
 				transform.position = new Vector3(position.x, ToFloat(position.y), ToFloat(position.z));
-				var rotation = KeyAt(keyframes.rotationKeyframes, key => key.time).value;
+				var rotation = KeyAt(serializedTransform.rotationKeyframes, key => key.time).value;
 				transform.rotation = new Quaternion(ToFloat(rotation.x), ToFloat(rotation.y), ToFloat(rotation.z), ToFloat(rotation.w));
-				var scale = KeyAt(keyframes.scaleKeyframes, key => key.time).value;
+				var scale = KeyAt(serializedTransform.scaleKeyframes, key => key.time).value;
 				transform.localScale = new Vector3(ToFloat(scale.x), ToFloat(scale.y), ToFloat(scale.z));
 			}
 		}
