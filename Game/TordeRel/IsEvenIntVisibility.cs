@@ -5,9 +5,9 @@ namespace TordeRel
         /// <summary>
         /// Zero and negative even values show; for -3 the remainder is -1, so it hides.
         /// </summary>
-        protected override bool GetVisibility(int i)
+        protected override bool GetVisibility(int source)
         {
-            return i % 2 == 0;
+            return source % 2 == 0;
         }
     }
 }
