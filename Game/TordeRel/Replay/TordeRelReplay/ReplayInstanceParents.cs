@@ -11,8 +11,8 @@ namespace TordeRel.Replay.TordeRelReplay
     public static class ReplayInstanceParents
     {
         
-        static GameObject _level;
-        static GameObject _gui;
+        static GameObject _levelInstanceParent;
+        static GameObject _guiInstanceParent;
         public static readonly string levelReplayInstancesParentName = GameObjectHelper.GetInstanceName("LevelReplayInstances");
 
         public static GameObject levelInstanceParent
@@ -21,12 +21,12 @@ namespace TordeRel.Replay.TordeRelReplay
             {
                 // Unity's null check also catches a destroyed object, so a parent lost on scene
                 // unload is recreated on next access.
-                if (_level == null)
+                if (_levelInstanceParent == null)
                 {
-                    _level = new GameObject(levelReplayInstancesParentName);
+                    _levelInstanceParent = new GameObject(levelReplayInstancesParentName);
                 }
 
-                return _level;
+                return _levelInstanceParent;
             }
         }
         
@@ -34,14 +34,14 @@ namespace TordeRel.Replay.TordeRelReplay
         {
             get
             {
-                if (_gui == null)
+                if (_guiInstanceParent == null)
                 {
                     // Requires a GuiReplayInstanceParent in the scene; without one the lookup
                     // returns null and reading gameObject throws.
-                    _gui = UnityEngine.Object.FindObjectOfType<GuiReplayInstanceParent>().gameObject;
+                    _guiInstanceParent = UnityEngine.Object.FindObjectOfType<GuiReplayInstanceParent>().gameObject;
                 }
                 
-                return _gui;
+                return _guiInstanceParent;
             }
         }
     }
