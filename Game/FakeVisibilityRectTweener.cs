@@ -38,7 +38,7 @@ public class FakeVisibilityRectTweener : VisibilityAnimator
 		}
 	}
 
-	private IEnumerable Faker(float sec, bool fadein)
+	private IEnumerable Faker(float sec, bool isVisible)
 	{
 		yield return new WaitForEndOfFrame();
 		// Scaling by timeScale keeps the real wait near sec at a constant scale. For example, 0.2
@@ -46,7 +46,7 @@ public class FakeVisibilityRectTweener : VisibilityAnimator
 		sec *= Time.timeScale;
 		yield return new WaitForSeconds(sec);
 		FakerCoroutine = null;
-		if (fadein)
+		if (isVisible)
 			OnFadeInCompleted();
 		else
 			OnFadeOutCompleted();

@@ -8,15 +8,15 @@ public class JointsPinner : InitializationBehaviour
 		get
 		{
 			// Requires the state machine service to be resolved first.
-			return ingame.state == LevelState.Build;
+			return levelStateMachine.state == LevelState.Build;
 		}
 	}
 
-	private LevelStateMachine ingame;
+	private LevelStateMachine levelStateMachine;
 
 	protected override System.Collections.IEnumerable AwakeEx()
 	{
-		yield return WaitAll(base.AwakeEx(), GetService(out ingame));
+		yield return WaitAll(base.AwakeEx(), GetService(out levelStateMachine));
 	}
 
 	void OnGUI()
