@@ -25,7 +25,7 @@ public class BuildCameraMover : CameraMover
 	{
 		viewCamera.transform.rotation = viewCamera.originalRotation;
 		// Distance back along the original forward axis is twice the static zoom.
-		viewCamera.transform.position = BridgeController.PlaneToWorldCoord(inertialMovement.position) - viewCamera.originalForward * staticPlaneSpaceZoom * 2;
+		viewCamera.transform.position = BridgeController.PlaneToWorldCoord(inertialMovement.position) - viewCamera.originalForward * staticPlaneSpaceZoom * BridgeController.worldUnitsPerPlaneUnit;
 	}
 
 	protected override Vector2 GetAdditionalCameraOffset()
