@@ -134,11 +134,11 @@ public class MegaBezVector3KeyControl : MegaControl
 		InitKeys();
 	}
 
-	public void Move(Vector3 scl)
+	public void Move(Vector3 offset)
 	{
 		for ( int i = 0; i < Keys.Length; i++)
 		{
-			Keys[i].val += scl;
+			Keys[i].val += offset;
 		}
 
 		InitKeys();
@@ -163,10 +163,10 @@ public class MegaBezVector3KeyControl : MegaControl
 		// it.
 		for ( int i = 0; i < Keys.Length - 1; i++)
 		{
-			float tm = Times[i + 1] - Times[i];
+			float duration = Times[i + 1] - Times[i];
 
-			Vector3 uk = Keys[i].val + (Keys[i].outtan * SCALE) * (tm / 3.0f);
-			Vector3 uk1 = Keys[i + 1].val + (Keys[i + 1].intan * SCALE) * (tm / 3.0f);
+			Vector3 uk = Keys[i].val + (Keys[i].outtan * SCALE) * (duration / 3.0f);
+			Vector3 uk1 = Keys[i + 1].val + (Keys[i + 1].intan * SCALE) * (duration / 3.0f);
 
 			// The three coefficients sum to the next key's val minus this val, so the cubic
 			// reaches the next key exactly at alpha 1.
