@@ -10,7 +10,7 @@ public class UploadToGfyCat : CSButton
 {
 	WindowsVideoSharer windowsVideoSharer;
 
-	WWW w;
+	WWW request;
 
 	protected override IEnumerable AwakeEx ()
 	{
@@ -39,18 +39,18 @@ public class UploadToGfyCat : CSButton
 		form.AddField("Content-Type","image/gif");
 		// The whole file is read into memory before sending.
 		form.AddBinaryData("file",File.ReadAllBytes(windowsVideoSharer.replayPath),windowsVideoSharer.replayName,"image/gif");
-		w = new WWW("https://gifaffe.s3.amazonaws.com/",form);
-		yield return w;
-		if(!string.IsNullOrEmpty(w.error))
+		request = new WWW("https://gifaffe.s3.amazonaws.com/",form);
+		yield return request;
+		if(!string.IsNullOrEmpty(request.error))
 		{
-			print(w.error);
+			print(request.error);
 		}
 		else
 		{
 			UnityEngine.Debug.Log ("uploading to GFYCAT done!");
-			foreach(System.Collections.Generic.KeyValuePair<string,string> dict in w.responseHeaders)
+			foreach(System.Collections.Generic.KeyValuePair<string,string> header in request.responseHeaders)
 			{
-				UnityEngine.Debug.Log(dict.Key +": " + dict.Value);
+				UnityEngine.Debug.Log(header.Key +": " + header.Value);
 			}
 		}
 
@@ -65,14 +65,14 @@ public class UploadToGfyCat : CSButton
 	{
 		// Builds a random string to upload always with a new filename
 		System.Random random = new System.Random();
-		char[] arr = new char[5];
+		char[] chars = new char[5];
 
-		for(int i=0; i<arr.Length; i++)
+		for(int i=0; i<chars.Length; i++)
 		{
-			arr[i] = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789"[Convert.ToInt32
+			chars[i] = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789"[Convert.ToInt32
 				(Math.Floor("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789".Length * random.NextDouble()))];
 		}
 
-		return new string (arr);
+		return new string (chars);
 	}
 }

@@ -91,23 +91,23 @@ public class WindowsConvertGif : CSButton
 		// Explorer expects backslashes, so the slashes in the quoted GIF path are converted for
 		// the select argument.
 		string explorerArguments = "/select," + argumentsOutput.ToString().Replace("/","\\");
-		Process myProcess = new Process();
-		ProcessStartInfo myProcessStartInfo = new ProcessStartInfo();
+		Process ffmpegProcess = new Process();
+		ProcessStartInfo startInfo = new ProcessStartInfo();
 
-		myProcessStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+		startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 		// Relative to the working directory, so ffmpeg.exe must sit next to the game executable.
-		myProcessStartInfo.FileName = ".\\ffmpeg.exe";
-		myProcessStartInfo.Arguments = argumentsInput.ToString ();
-		UnityEngine.Debug.Log(myProcessStartInfo.Arguments);
-		myProcess.StartInfo = myProcessStartInfo;
-		myProcess.EnableRaisingEvents = true;
+		startInfo.FileName = ".\\ffmpeg.exe";
+		startInfo.Arguments = argumentsInput.ToString ();
+		UnityEngine.Debug.Log(startInfo.Arguments);
+		ffmpegProcess.StartInfo = startInfo;
+		ffmpegProcess.EnableRaisingEvents = true;
 		// Explorer opens on the GIF only once ffmpeg exits; the upload page below opens right away
 		// without waiting.
-		myProcess.Exited += (sender, e) => {
+		ffmpegProcess.Exited += (sender, e) => {
 			Process.Start ("explorer.exe", explorerArguments)?.Dispose ();
-			myProcess.Dispose ();
+			ffmpegProcess.Dispose ();
 		};
-		myProcess.Start ();
+		ffmpegProcess.Start ();
 
 		Application.OpenURL ("http://giphy.com/create/upload");
 	}
