@@ -12,9 +12,9 @@ using ProtoBuf.Serializers;
         /// </summary>
         private static TordeRel.Replay.TordeRelReplay.SerializedParticleSystem Read(TordeRel.Replay.TordeRelReplay.SerializedParticleSystem ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         // The instance is created lazily on the first field of any kind, known or
@@ -28,7 +28,7 @@ using ProtoBuf.Serializers;
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
                         List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> particlesKeyframes = ____result.particlesKeyframes;
-                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> list = particlesKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> oldField = particlesKeyframes;
                         if (particlesKeyframes == null)
                             particlesKeyframes = new List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe>();
                         int fieldNumber = source.FieldNumber;
@@ -37,19 +37,18 @@ using ProtoBuf.Serializers;
                         // this case runs again and appends to the list stored by the first pass.
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> particlesKeyframes1 = particlesKeyframes;
                             TordeRel.Replay.TordeRelReplay.ParticlesKeyframe key = new TordeRel.Replay.TordeRelReplay.ParticlesKeyframe();
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             TordeRel.Replay.TordeRelReplay.ParticlesKeyframe instance = Read(key, source);
                             ProtoReader.EndSubItem(token, source);
-                            particlesKeyframes1.Add(instance);
+                            particlesKeyframes.Add(instance);
                         }
                         while (source.TryReadFieldHeader(fieldNumber));
                         // If the object already had a list, the items were appended to it in place
                         // and nothing is assigned. Only a list created above is stored on the
                         // object. A repeated field therefore merges into existing content rather
                         // than replacing it.
-                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> keyframes = (object)list == (object)particlesKeyframes ? null : particlesKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> keyframes = oldField == particlesKeyframes ? null : particlesKeyframes;
                         if (keyframes != null)
                             ____result.particlesKeyframes = keyframes;
                         break;
@@ -62,9 +61,9 @@ using ProtoBuf.Serializers;
         }
         private static TordeRel.Replay.TordeRelReplay.SerializedRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedRenderer ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         if (____result == null)
@@ -75,23 +74,22 @@ using ProtoBuf.Serializers;
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
                         List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> isEnabledKeyframes = ____result.isEnabledKeyframes;
-                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> list1 = isEnabledKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> oldField = isEnabledKeyframes;
                         if (isEnabledKeyframes == null)
                             isEnabledKeyframes = new List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe>();
-                        int fieldNumber1 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> booleanKeyframes = isEnabledKeyframes;
                             TordeRel.Replay.TordeRelReplay.BooleanKeyframe key = new TordeRel.Replay.TordeRelReplay.BooleanKeyframe();
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             TordeRel.Replay.TordeRelReplay.BooleanKeyframe instance = Read(key, source);
                             ProtoReader.EndSubItem(token, source);
-                            booleanKeyframes.Add(instance);
+                            isEnabledKeyframes.Add(instance);
                         }
-                        while (source.TryReadFieldHeader(fieldNumber1));
-                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> keyframes1 = (object)list1 == (object)isEnabledKeyframes ? null : isEnabledKeyframes;
-                        if (keyframes1 != null)
-                            ____result.isEnabledKeyframes = keyframes1;
+                        while (source.TryReadFieldHeader(fieldNumber));
+                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> keyframes = oldField == isEnabledKeyframes ? null : isEnabledKeyframes;
+                        if (keyframes != null)
+                            ____result.isEnabledKeyframes = keyframes;
                         break;
                     case 2:
                         if (____result == null)
@@ -108,10 +106,9 @@ using ProtoBuf.Serializers;
                         // The current scale-offset is handed to Read and the returned value is
                         // stored back. Components absent from the data keep the values the field
                         // already held.
-                        TordeRel.Replay.TordeRelReplay.SerializedVector4 obj = Read(lightmapScaleOffset, source);
+                        TordeRel.Replay.TordeRelReplay.SerializedVector4 readScaleOffset = Read(lightmapScaleOffset, source);
                         ProtoReader.EndSubItem(token1, source);
-                        TordeRel.Replay.TordeRelReplay.SerializedVector4 serializedVector4 = obj;
-                        ____result.lightmapScaleOffset = serializedVector4;
+                        ____result.lightmapScaleOffset = readScaleOffset;
                         break;
                 }
             if (____result == null)
@@ -120,9 +117,9 @@ using ProtoBuf.Serializers;
         }
         private static TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         if (____result == null)
@@ -133,23 +130,22 @@ using ProtoBuf.Serializers;
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
                         List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> blendShapes = ____result.blendShapes;
-                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> list = blendShapes;
+                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> oldField = blendShapes;
                         if (blendShapes == null)
                             blendShapes = new List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape>();
                         int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> serializedBlendShapes = blendShapes;
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             // Null is passed instead of a fresh instance, so the nested Read has
                             // to create each blend shape itself. The other keyframe lists
                             // construct the element before reading into it.
                             TordeRel.Replay.TordeRelReplay.SerializedBlendShape instance = Read((TordeRel.Replay.TordeRelReplay.SerializedBlendShape)null, source);
                             ProtoReader.EndSubItem(token, source);
-                            serializedBlendShapes.Add(instance);
+                            blendShapes.Add(instance);
                         }
                         while (source.TryReadFieldHeader(fieldNumber));
-                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> shapes = (object)list == (object)blendShapes ? null : blendShapes;
+                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> shapes = oldField == blendShapes ? null : blendShapes;
                         if (shapes != null)
                             ____result.blendShapes = shapes;
                         break;
@@ -164,9 +160,9 @@ using ProtoBuf.Serializers;
         /// </summary>
         private static TordeRel.Replay.TordeRelReplay.SerializedTransform Read(TordeRel.Replay.TordeRelReplay.SerializedTransform ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         if (____result == null)
@@ -177,67 +173,64 @@ using ProtoBuf.Serializers;
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
                         List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes = ____result.positionKeyframes;
-                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> list1 = positionKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> oldPositionKeyframes = positionKeyframes;
                         if (positionKeyframes == null)
                             positionKeyframes = new List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe>();
-                        int fieldNumber1 = source.FieldNumber;
+                        int positionFieldNumber = source.FieldNumber;
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes1 = positionKeyframes;
                             TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe key = new TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe();
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe instance = Read(key, source);
                             ProtoReader.EndSubItem(token, source);
-                            positionKeyframes1.Add(instance);
+                            positionKeyframes.Add(instance);
                         }
-                        while (source.TryReadFieldHeader(fieldNumber1));
-                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> keyframes1 = (object)list1 == (object)positionKeyframes ? null : positionKeyframes;
-                        if (keyframes1 != null)
-                            ____result.positionKeyframes = keyframes1;
+                        while (source.TryReadFieldHeader(positionFieldNumber));
+                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> assignedPositionKeyframes = oldPositionKeyframes == positionKeyframes ? null : positionKeyframes;
+                        if (assignedPositionKeyframes != null)
+                            ____result.positionKeyframes = assignedPositionKeyframes;
                         break;
                     case 2:
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
                         List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> rotationKeyframes = ____result.rotationKeyframes;
-                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> list2 = rotationKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> oldRotationKeyframes = rotationKeyframes;
                         if (rotationKeyframes == null)
                             rotationKeyframes = new List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe>();
-                        int fieldNumber2 = source.FieldNumber;
+                        int rotationFieldNumber = source.FieldNumber;
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> quaternionKeyframes = rotationKeyframes;
                             TordeRel.Replay.TordeRelReplay.QuaternionKeyframe key = new TordeRel.Replay.TordeRelReplay.QuaternionKeyframe();
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             TordeRel.Replay.TordeRelReplay.QuaternionKeyframe instance = Read(key, source);
                             ProtoReader.EndSubItem(token, source);
-                            quaternionKeyframes.Add(instance);
+                            rotationKeyframes.Add(instance);
                         }
-                        while (source.TryReadFieldHeader(fieldNumber2));
-                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> keyframes2 = (object)list2 == (object)rotationKeyframes ? null : rotationKeyframes;
-                        if (keyframes2 != null)
-                            ____result.rotationKeyframes = keyframes2;
+                        while (source.TryReadFieldHeader(rotationFieldNumber));
+                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> assignedRotationKeyframes = oldRotationKeyframes == rotationKeyframes ? null : rotationKeyframes;
+                        if (assignedRotationKeyframes != null)
+                            ____result.rotationKeyframes = assignedRotationKeyframes;
                         break;
                     case 3:
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
                         List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> scaleKeyframes = ____result.scaleKeyframes;
-                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> list3 = scaleKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> oldScaleKeyframes = scaleKeyframes;
                         if (scaleKeyframes == null)
                             scaleKeyframes = new List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe>();
-                        int fieldNumber3 = source.FieldNumber;
+                        int scaleFieldNumber = source.FieldNumber;
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> vector3Keyframes = scaleKeyframes;
                             TordeRel.Replay.TordeRelReplay.Vector3Keyframe key = new TordeRel.Replay.TordeRelReplay.Vector3Keyframe();
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             TordeRel.Replay.TordeRelReplay.Vector3Keyframe instance = Read(key, source);
                             ProtoReader.EndSubItem(token, source);
-                            vector3Keyframes.Add(instance);
+                            scaleKeyframes.Add(instance);
                         }
-                        while (source.TryReadFieldHeader(fieldNumber3));
-                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> keyframes3 = (object)list3 == (object)scaleKeyframes ? null : scaleKeyframes;
-                        if (keyframes3 != null)
-                            ____result.scaleKeyframes = keyframes3;
+                        while (source.TryReadFieldHeader(scaleFieldNumber));
+                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> assignedScaleKeyframes = oldScaleKeyframes == scaleKeyframes ? null : scaleKeyframes;
+                        if (assignedScaleKeyframes != null)
+                            ____result.scaleKeyframes = assignedScaleKeyframes;
                         break;
                 }
             if (____result == null)
@@ -246,9 +239,9 @@ using ProtoBuf.Serializers;
         }
         private static TordeRel.Replay.TordeRelReplay.SerializedUiText Read(TordeRel.Replay.TordeRelReplay.SerializedUiText ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         if (____result == null)
@@ -259,21 +252,20 @@ using ProtoBuf.Serializers;
                         if (____result == null)
                             ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
                         List<TordeRel.Replay.TordeRelReplay.StringKeyframe> textKeyframes = ____result.textKeyframes;
-                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> list = textKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> oldField = textKeyframes;
                         if (textKeyframes == null)
                             textKeyframes = new List<TordeRel.Replay.TordeRelReplay.StringKeyframe>();
                         int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<TordeRel.Replay.TordeRelReplay.StringKeyframe> stringKeyframes = textKeyframes;
                             TordeRel.Replay.TordeRelReplay.StringKeyframe key = new TordeRel.Replay.TordeRelReplay.StringKeyframe();
                             SubItemToken token = ProtoReader.StartSubItem(source);
                             TordeRel.Replay.TordeRelReplay.StringKeyframe instance = Read(key, source);
                             ProtoReader.EndSubItem(token, source);
-                            stringKeyframes.Add(instance);
+                            textKeyframes.Add(instance);
                         }
                         while (source.TryReadFieldHeader(fieldNumber));
-                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> keyframes = (object)list == (object)textKeyframes ? null : textKeyframes;
+                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> keyframes = oldField == textKeyframes ? null : textKeyframes;
                         if (keyframes != null)
                             ____result.textKeyframes = keyframes;
                         break;
@@ -288,9 +280,9 @@ using ProtoBuf.Serializers;
         /// </summary>
         private static TordeRel.Replay.TordeRelReplay.SerializedVector3 Read(TordeRel.Replay.TordeRelReplay.SerializedVector3 ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     // Unknown field numbers are skipped, so data carrying fields this model does
                     // not know still reads.
@@ -302,35 +294,32 @@ using ProtoBuf.Serializers;
                         // plain scalar. This matches Write, which always emits all three.
                         ProtoBuf.UnityDataTypes.Float16 x = ____result.x;
                         SubItemToken token1 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj1 = Read(x, source);
+                        ProtoBuf.UnityDataTypes.Float16 readX = Read(x, source);
                         ProtoReader.EndSubItem(token1, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16 = obj1;
-                        ____result.x = float16;
+                        ____result.x = readX;
                         break;
                     case 2:
                         ProtoBuf.UnityDataTypes.Float16 y = ____result.y;
                         SubItemToken token2 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj2 = Read(y, source);
+                        ProtoBuf.UnityDataTypes.Float16 readY = Read(y, source);
                         ProtoReader.EndSubItem(token2, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16_1 = obj2;
-                        ____result.y = float16_1;
+                        ____result.y = readY;
                         break;
                     case 3:
                         ProtoBuf.UnityDataTypes.Float16 z = ____result.z;
                         SubItemToken token3 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj3 = Read(z, source);
+                        ProtoBuf.UnityDataTypes.Float16 readZ = Read(z, source);
                         ProtoReader.EndSubItem(token3, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16_2 = obj3;
-                        ____result.z = float16_2;
+                        ____result.z = readZ;
                         break;
                 }
             return ____result;
         }
         private static TordeRel.Replay.TordeRelReplay.SerializedVector4 Read(TordeRel.Replay.TordeRelReplay.SerializedVector4 ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         source.SkipField();
@@ -338,34 +327,30 @@ using ProtoBuf.Serializers;
                     case 1:
                         ProtoBuf.UnityDataTypes.Float16 x = ____result.x;
                         SubItemToken token1 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj1 = Read(x, source);
+                        ProtoBuf.UnityDataTypes.Float16 readX = Read(x, source);
                         ProtoReader.EndSubItem(token1, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16 = obj1;
-                        ____result.x = float16;
+                        ____result.x = readX;
                         break;
                     case 2:
                         ProtoBuf.UnityDataTypes.Float16 y = ____result.y;
                         SubItemToken token2 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj2 = Read(y, source);
+                        ProtoBuf.UnityDataTypes.Float16 readY = Read(y, source);
                         ProtoReader.EndSubItem(token2, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16_1 = obj2;
-                        ____result.y = float16_1;
+                        ____result.y = readY;
                         break;
                     case 3:
                         ProtoBuf.UnityDataTypes.Float16 z = ____result.z;
                         SubItemToken token3 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj3 = Read(z, source);
+                        ProtoBuf.UnityDataTypes.Float16 readZ = Read(z, source);
                         ProtoReader.EndSubItem(token3, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16_2 = obj3;
-                        ____result.z = float16_2;
+                        ____result.z = readZ;
                         break;
                     case 4:
                         ProtoBuf.UnityDataTypes.Float16 w = ____result.w;
                         SubItemToken token4 = ProtoReader.StartSubItem(source);
-                        ProtoBuf.UnityDataTypes.Float16 obj4 = Read(w, source);
+                        ProtoBuf.UnityDataTypes.Float16 readW = Read(w, source);
                         ProtoReader.EndSubItem(token4, source);
-                        ProtoBuf.UnityDataTypes.Float16 float16_3 = obj4;
-                        ____result.w = float16_3;
+                        ____result.w = readW;
                         break;
                 }
             return ____result;
@@ -403,9 +388,9 @@ using ProtoBuf.Serializers;
         }
         private static TordeRel.Replay.TordeRelReplay.SerializedQuaternion Read(TordeRel.Replay.TordeRelReplay.SerializedQuaternion ____result, ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
-                switch (num)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+                switch (field)
                 {
                     default:
                         source.SkipField();
@@ -414,20 +399,16 @@ using ProtoBuf.Serializers;
                         // A missing component keeps the value already held in ____result. Zeros
                         // are omitted by Write, so the value passed in decides what an absent
                         // field means.
-                        short num1 = source.ReadInt16();
-                        ____result.x = num1;
+                        ____result.x = source.ReadInt16();
                         break;
                     case 2:
-                        short num2 = source.ReadInt16();
-                        ____result.y = num2;
+                        ____result.y = source.ReadInt16();
                         break;
                     case 3:
-                        short num3 = source.ReadInt16();
-                        ____result.z = num3;
+                        ____result.z = source.ReadInt16();
                         break;
                     case 4:
-                        short num4 = source.ReadInt16();
-                        ____result.w = num4;
+                        ____result.w = source.ReadInt16();
                         break;
                 }
             return ____result;
