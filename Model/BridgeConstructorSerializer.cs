@@ -582,7 +582,6 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 					target.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
-				TordeRelReplay.SerializedParticle[] combined = existing;
 				// Merges rather than replaces: the new elements go after any particles already in
 				// obj.value. For example, 2 existing plus 3 read gives a 5-element array with the
 				// existing ones at indexes 0 and 1.
@@ -593,16 +592,14 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
 				}
 				else
 				{
-					TordeRelReplay.SerializedParticle[] array = combined;
-					existingLength = array.Length;
+					existingLength = existing.Length;
 				}
-				fieldNumber = existingLength;
-				combined = new TordeRelReplay.SerializedParticle[fieldNumber + list.Count];
-				if (fieldNumber != 0)
+				TordeRelReplay.SerializedParticle[] combined = new TordeRelReplay.SerializedParticle[existingLength + list.Count];
+				if (existingLength != 0)
 				{
 					existing.CopyTo(combined, 0);
 				}
-				list.CopyTo(combined, fieldNumber);
+				list.CopyTo(combined, existingLength);
 				if (combined != null)
 				{
 					obj.value = combined;
