@@ -362,7 +362,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 
                     // Assigns the list back only when a new one was created; if the existing list
                     // was filled in place, no assignment is needed.
-                    assignedTracks = ((object) assignedTracks == (object) tracks ? null : tracks);
+                    assignedTracks = (assignedTracks == tracks ? null : tracks);
                     if (null != assignedTracks) {
                         replay.gameObjectTracks = assignedTracks;
                     }
@@ -528,7 +528,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
                         targetKeyframes.Add(keyframe);
                     } while (reader.TryReadFieldHeader(fieldNumber));
 
-                    assignedKeyframes = ((object) assignedKeyframes == (object) keyframes ? null : keyframes);
+                    assignedKeyframes = (assignedKeyframes == keyframes ? null : keyframes);
                     if (null != assignedKeyframes) {
                         cameraBlur.isBlurredKeyframes = assignedKeyframes;
                     }
@@ -646,7 +646,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
                         targetKeyframes.Add(keyframe);
                     } while (reader.TryReadFieldHeader(pitchFieldNumber));
 
-                    assignedPitchKeyframes = ((object) assignedPitchKeyframes == (object) pitchKeyframes ? null : pitchKeyframes);
+                    assignedPitchKeyframes = (assignedPitchKeyframes == pitchKeyframes ? null : pitchKeyframes);
                     if (null != assignedPitchKeyframes) {
                         audioSource.pitchKeyframes = assignedPitchKeyframes;
                     }
@@ -676,7 +676,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
                         targetKeyframes.Add(keyframe);
                     } while (reader.TryReadFieldHeader(volumeFieldNumber));
 
-                    assignedVolumeKeyframes = ((object) assignedVolumeKeyframes == (object) volumeKeyframes ? null : volumeKeyframes);
+                    assignedVolumeKeyframes = (assignedVolumeKeyframes == volumeKeyframes ? null : volumeKeyframes);
                     if (null != assignedVolumeKeyframes) {
                         audioSource.volumeKeyframes = assignedVolumeKeyframes;
                     }
