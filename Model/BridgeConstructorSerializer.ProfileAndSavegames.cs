@@ -11,12 +11,12 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 	/// result is never null.
 	/// </summary>
 	private static global::SerializedLevelPackage Read(global::SerializedLevelPackage obj, ProtoReader reader) {
-		int num;
+		int fieldNumber;
 		// ReadFieldHeader returns 0 at the end of the current message or sub-item, which ends the
 		// loop.
-		while ((num = reader.ReadFieldHeader()) > 0) {
-			if (num != 1) {
-				if (num != 2) {
+		while ((fieldNumber = reader.ReadFieldHeader()) > 0) {
+			if (fieldNumber != 1) {
+				if (fieldNumber != 2) {
 					if (obj == null) {
 						global::SerializedLevelPackage tmp = new global::SerializedLevelPackage();
 						// Registers the new instance with the reader before any of its fields are
@@ -158,19 +158,19 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 	/// numbers in turn; the order in which fields arrive does not matter.
 	/// </summary>
 	private static global::SerializedProfile Read(global::SerializedProfile obj, ProtoReader reader) {
-		int num;
-		while ((num = reader.ReadFieldHeader()) > 0) {
-			if (num != 1) {
-				if (num != 2) {
-					if (num != 3) {
-						if (num != 4) {
-							if (num != 5) {
-								if (num != 6) {
-									if (num != 8) {
-										if (num != 9) {
-											if (num != 10) {
-												if (num != 12) {
-													if (num != 13) {
+		int fieldNumber;
+		while ((fieldNumber = reader.ReadFieldHeader()) > 0) {
+			if (fieldNumber != 1) {
+				if (fieldNumber != 2) {
+					if (fieldNumber != 3) {
+						if (fieldNumber != 4) {
+							if (fieldNumber != 5) {
+								if (fieldNumber != 6) {
+									if (fieldNumber != 8) {
+										if (fieldNumber != 9) {
+											if (fieldNumber != 10) {
+												if (fieldNumber != 12) {
+													if (fieldNumber != 13) {
 														if (obj == null) {
 															global::SerializedProfile tmp = new global::SerializedProfile();
 															ProtoReader.NoteObject(tmp, reader);
@@ -439,9 +439,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 	private static global::SerializedProfileHeader Read(global::SerializedProfileHeader obj, ProtoReader reader) {
 		// Declared outside the loop; it is only meaningful after the switch below assigns it.
 		global::SerializedProfileHeader.Version tmp0 = default;
-		int num;
-		while ((num = reader.ReadFieldHeader()) > 0) {
-			if (num != 1) {
+		int fieldNumber;
+		while ((fieldNumber = reader.ReadFieldHeader()) > 0) {
+			if (fieldNumber != 1) {
 				if (obj == null) {
 					global::SerializedProfileHeader tmp = new global::SerializedProfileHeader();
 					ProtoReader.NoteObject(tmp, reader);
@@ -547,15 +547,15 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 		// Holds the decoded enum between the switch and the assignment. It keeps its last value
 		// across loop iterations.
 		global::ScoringResult tmp6 = default;
-		int num;
-		while ((num = reader.ReadFieldHeader()) > 0) {
-			if (num != 1) {
-				if (num != 2) {
-					if (num != 3) {
-						if (num != 4) {
-							if (num != 5) {
-								if (num != 6) {
-									if (num != 7) {
+		int fieldNumber;
+		while ((fieldNumber = reader.ReadFieldHeader()) > 0) {
+			if (fieldNumber != 1) {
+				if (fieldNumber != 2) {
+					if (fieldNumber != 3) {
+						if (fieldNumber != 4) {
+							if (fieldNumber != 5) {
+								if (fieldNumber != 6) {
+									if (fieldNumber != 7) {
 										if (obj == null) {
 											global::SerializedReplaySavegame tmp = new global::SerializedReplaySavegame();
 											ProtoReader.NoteObject(tmp, reader);
@@ -697,14 +697,14 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 		}
 	}
 	private static global::SerializedStatistics Read(global::SerializedStatistics obj, ProtoReader reader) {
-		int num;
-		while ((num = reader.ReadFieldHeader()) > 0) {
-			if (num != 1) {
-				if (num != 2) {
-					if (num != 3) {
-						if (num != 4) {
-							if (num != 5) {
-								if (num != 6) {
+		int fieldNumber;
+		while ((fieldNumber = reader.ReadFieldHeader()) > 0) {
+			if (fieldNumber != 1) {
+				if (fieldNumber != 2) {
+					if (fieldNumber != 3) {
+						if (fieldNumber != 4) {
+							if (fieldNumber != 5) {
+								if (fieldNumber != 6) {
 									if (obj == null) {
 										global::SerializedStatistics tmp = new global::SerializedStatistics();
 										ProtoReader.NoteObject(tmp, reader);
