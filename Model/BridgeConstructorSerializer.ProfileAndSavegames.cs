@@ -193,10 +193,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 													// read merges into it rather than replacing it. Read
 													// never returns null, so the guard below only
 													// matters if that changes.
-													var tmp20 = Read(current13, reader);
+													var ratingButtonClicked = Read(current13, reader);
 													ProtoReader.EndSubItem(token13, reader);
-													var tmp19 = tmp20;
-													if (tmp19 != null) obj.ratingButtonClicked = tmp19;
+													if (ratingButtonClicked != null) obj.ratingButtonClicked = ratingButtonClicked;
 													continue;
 												}
 												if (obj == null) {
@@ -233,7 +232,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 												// place and nothing is reassigned. Only a dictionary
 												// created above is stored back, so a merge read
 												// appends to existing data rather than replacing it.
-												tmp17 = ((object)tmp17) == ((object)current12) ? null : current12;
+												tmp17 = tmp17 == current12 ? null : current12;
 												if (tmp17 != null) obj.totalOfferwallCoins = tmp17;
 												continue;
 											}
@@ -247,10 +246,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 											SubItemToken token10;
 											#pragma warning restore 0168
 											token10 = ProtoReader.StartSubItem(reader);
-											var tmp15 = Read(current10, reader);
+											var offerwallReceivedCount = Read(current10, reader);
 											ProtoReader.EndSubItem(token10, reader);
-											var tmp14 = tmp15;
-											if (tmp14 != null) obj.offerwallReceivedCount = tmp14;
+											if (offerwallReceivedCount != null) obj.offerwallReceivedCount = offerwallReceivedCount;
 											continue;
 										}
 										if (obj == null) {
@@ -276,7 +274,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 											ProtoReader.EndSubItem(token9, reader);
 											list.Add(tmp12);
 										} while (reader.TryReadFieldHeader(fieldNumber9));
-										tmp13 = ((object)tmp13) == ((object)current9) ? null : current9;
+										tmp13 = tmp13 == current9 ? null : current9;
 										if (tmp13 != null) obj.tutorialStates = tmp13;
 										continue;
 									}
@@ -290,10 +288,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 									SubItemToken token8;
 									#pragma warning restore 0168
 									token8 = ProtoReader.StartSubItem(reader);
-									var tmp10 = Read(current8, reader);
+									var statistics = Read(current8, reader);
 									ProtoReader.EndSubItem(token8, reader);
-									var tmp9 = tmp10;
-									if (tmp9 != null) obj.statistics = tmp9;
+									if (statistics != null) obj.statistics = statistics;
 									continue;
 								}
 								if (obj == null) {
@@ -304,10 +301,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 								var current6 = obj.isFullVersion;
 								SubItemToken token6;
 								token6 = ProtoReader.StartSubItem(reader);
-								var tmp8 = Read(current6, reader);
+								var isFullVersion = Read(current6, reader);
 								ProtoReader.EndSubItem(token6, reader);
-								var tmp7 = tmp8;
-								if (tmp7 != null) obj.isFullVersion = tmp7;
+								if (isFullVersion != null) obj.isFullVersion = isFullVersion;
 								continue;
 							}
 							if (obj == null) {
@@ -320,10 +316,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 							SubItemToken token5;
 							#pragma warning restore 0168
 							token5 = ProtoReader.StartSubItem(reader);
-							var tmp6 = Read(current5, reader);
+							var coinsPurchased = Read(current5, reader);
 							ProtoReader.EndSubItem(token5, reader);
-							var tmp5 = tmp6;
-							if (tmp5 != null) obj.coinsPurchased = tmp5;
+							if (coinsPurchased != null) obj.coinsPurchased = coinsPurchased;
 							continue;
 						}
 						if (obj == null) {
@@ -336,10 +331,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 						SubItemToken token4;
 						#pragma warning restore 0168
 						token4 = ProtoReader.StartSubItem(reader);
-						var tmp4 = Read(current4, reader);
+						var coinPackagesPurchased = Read(current4, reader);
 						ProtoReader.EndSubItem(token4, reader);
-						var tmp3 = tmp4;
-						if (tmp3 != null) obj.coinPackagesPurchased = tmp3;
+						if (coinPackagesPurchased != null) obj.coinPackagesPurchased = coinPackagesPurchased;
 						continue;
 					}
 					if (obj == null) {
@@ -352,10 +346,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 					SubItemToken token3;
 					#pragma warning restore 0168
 					token3 = ProtoReader.StartSubItem(reader);
-					var tmp2 = Read(current3, reader);
+					var coins = Read(current3, reader);
 					ProtoReader.EndSubItem(token3, reader);
-					var tmp1 = tmp2;
-					if (tmp1 != null) obj.coins = tmp1;
+					if (coins != null) obj.coins = coins;
 					continue;
 				}
 				if (obj == null) {
@@ -382,7 +375,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 				// Same rule as the other collections: an existing list is filled in place. Only a
 				// list created here is assigned, so fields repeated across the stream all end up
 				// in one list.
-				result2 = ((object)result2) == ((object)current2) ? null : current2;
+				result2 = result2 == current2 ? null : current2;
 				if (result2 != null) obj.serializedLevels = result2;
 				continue;
 			}
@@ -407,7 +400,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 				ProtoReader.EndSubItem(token1, reader);
 				list.Add(item);
 			} while (reader.TryReadFieldHeader(fieldNumber1));
-			result1 = ((object)result1) == ((object)current1) ? null : current1;
+			result1 = result1 == current1 ? null : current1;
 			if (result1 != null) obj.serializedLevelPackages = result1;
 		}
 		if (obj == null) {
@@ -576,10 +569,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 									token7 = ProtoReader.StartSubItem(reader);
 									// The existing bound object is passed in, so the nested read
 									// updates it in place.
-									var tmp7 = Read(current7, reader);
+									var positionMax = Read(current7, reader);
 									ProtoReader.EndSubItem(token7, reader);
-									var tmp8 = tmp7;
-									if (tmp8 != null) obj.positionMax = tmp8;
+									if (positionMax != null) obj.positionMax = positionMax;
 									continue;
 								}
 								if (obj == null) {
@@ -592,10 +584,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 								SubItemToken token6;
 								#pragma warning restore 0168
 								token6 = ProtoReader.StartSubItem(reader);
-								var tmp5 = Read(current6, reader);
+								var positionMin = Read(current6, reader);
 								ProtoReader.EndSubItem(token6, reader);
-								var tmp4 = tmp5;
-								if (tmp4 != null) obj.positionMin = tmp4;
+								if (positionMin != null) obj.positionMin = positionMin;
 								continue;
 							}
 							if (obj == null) {
