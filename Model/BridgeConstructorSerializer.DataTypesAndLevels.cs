@@ -697,11 +697,11 @@ public sealed partial class BridgeConstructorSerializer : global::ProtoBuf.Meta.
         }
         // isPassed is written only when true. A level read back without field 5 keeps the
         // instance's starting value.
-        bool flag = obj.isPassed;
-        if (flag)
+        bool isPassed = obj.isPassed;
+        if (isPassed)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(isPassed, writer);
         }
         SerializedBridgeSavegame serializedBridgeSavegame = obj.autosaveSerializedBridgeSavegame;
         if (serializedBridgeSavegame != null)
@@ -955,9 +955,9 @@ public sealed partial class BridgeConstructorSerializer : global::ProtoBuf.Meta.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(package, writer);
         }
-        bool flag = obj.isUnlocked;
-        if (!flag) return;
+        bool isUnlocked = obj.isUnlocked;
+        if (!isUnlocked) return;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(isUnlocked, writer);
     }
 }

@@ -836,8 +836,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         {
           if (obj == null)
             ProtoReader.NoteObject(obj = new SerializedTutorialState(), source);
-          bool flag = source.ReadBoolean();
-          obj.isTutorialFinished = flag;
+          bool isTutorialFinished = source.ReadBoolean();
+          obj.isTutorialFinished = isTutorialFinished;
         }
       }
       else
