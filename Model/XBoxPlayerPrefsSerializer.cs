@@ -327,7 +327,7 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 	{
 		// Starting from the passed-in pair means fields absent from the stream keep their prior
 		// values, which for a fresh read are null and false.
-		string text = obj.Key;
+		string key = obj.Key;
 		bool value = obj.Value;
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
@@ -345,15 +345,15 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 			}
 			else
 			{
-				string value2 = reader.ReadString();
+				string str = reader.ReadString();
 				// A null string result leaves the previous key in place rather than clearing it.
-				if (value2 != null)
+				if (str != null)
 				{
-					text = value2;
+					key = str;
 				}
 			}
 		}
-		return new KeyValuePair<string, bool>(text, value);
+		return new KeyValuePair<string, bool>(key, value);
 	}
 
 	private static void Write(KeyValuePair<string, string> obj, ProtoWriter writer)
@@ -375,8 +375,8 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 
 	private static KeyValuePair<string, string> Read(KeyValuePair<string, string> obj, ProtoReader reader)
 	{
-		string text = obj.Key;
-		string text2 = obj.Value;
+		string key = obj.Key;
+		string value = obj.Value;
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
 		{
@@ -388,23 +388,23 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 				}
 				else
 				{
-					string value = reader.ReadString();
-					if (value != null)
+					string str = reader.ReadString();
+					if (str != null)
 					{
-						text2 = value;
+						value = str;
 					}
 				}
 			}
 			else
 			{
-				string value = reader.ReadString();
-				if (value != null)
+				string str = reader.ReadString();
+				if (str != null)
 				{
-					text = value;
+					key = str;
 				}
 			}
 		}
-		return new KeyValuePair<string, string>(text, text2);
+		return new KeyValuePair<string, string>(key, value);
 	}
 
 	private static void Write(KeyValuePair<string, int> obj, ProtoWriter writer)
@@ -423,8 +423,8 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 
 	private static KeyValuePair<string, int> Read(KeyValuePair<string, int> obj, ProtoReader reader)
 	{
-		string text = obj.Key;
-		int num = obj.Value;
+		string key = obj.Key;
+		int value = obj.Value;
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
 		{
@@ -436,19 +436,19 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 				}
 				else
 				{
-					num = reader.ReadInt32();
+					value = reader.ReadInt32();
 				}
 			}
 			else
 			{
-				string value = reader.ReadString();
-				if (value != null)
+				string str = reader.ReadString();
+				if (str != null)
 				{
-					text = value;
+					key = str;
 				}
 			}
 		}
-		return new KeyValuePair<string, int>(text, num);
+		return new KeyValuePair<string, int>(key, value);
 	}
 
 	private static void Write(KeyValuePair<string, float> obj, ProtoWriter writer)
@@ -467,8 +467,8 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 
 	private static KeyValuePair<string, float> Read(KeyValuePair<string, float> obj, ProtoReader reader)
 	{
-		string text = obj.Key;
-		float num = obj.Value;
+		string key = obj.Key;
+		float value = obj.Value;
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
 		{
@@ -480,19 +480,19 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 				}
 				else
 				{
-					num = reader.ReadSingle();
+					value = reader.ReadSingle();
 				}
 			}
 			else
 			{
-				string value = reader.ReadString();
-				if (value != null)
+				string str = reader.ReadString();
+				if (str != null)
 				{
-					text = value;
+					key = str;
 				}
 			}
 		}
-		return new KeyValuePair<string, float>(text, num);
+		return new KeyValuePair<string, float>(key, value);
 	}
 
 	/// <summary>
