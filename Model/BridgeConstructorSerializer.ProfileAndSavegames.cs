@@ -301,9 +301,10 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 								var current6 = obj.isFullVersion;
 								SubItemToken token6;
 								token6 = ProtoReader.StartSubItem(reader);
-								var isFullVersion = Read(current6, reader);
+								var tmp8 = Read(current6, reader);
 								ProtoReader.EndSubItem(token6, reader);
-								if (isFullVersion != null) obj.isFullVersion = isFullVersion;
+								var tmp7 = tmp8;
+								if (tmp7 != null) obj.isFullVersion = tmp7;
 								continue;
 							}
 							if (obj == null) {
@@ -316,9 +317,10 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 							SubItemToken token5;
 							#pragma warning restore 0168
 							token5 = ProtoReader.StartSubItem(reader);
-							var coinsPurchased = Read(current5, reader);
+							var tmp6 = Read(current5, reader);
 							ProtoReader.EndSubItem(token5, reader);
-							if (coinsPurchased != null) obj.coinsPurchased = coinsPurchased;
+							var tmp5 = tmp6;
+							if (tmp5 != null) obj.coinsPurchased = tmp5;
 							continue;
 						}
 						if (obj == null) {
@@ -331,9 +333,10 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 						SubItemToken token4;
 						#pragma warning restore 0168
 						token4 = ProtoReader.StartSubItem(reader);
-						var coinPackagesPurchased = Read(current4, reader);
+						var tmp4 = Read(current4, reader);
 						ProtoReader.EndSubItem(token4, reader);
-						if (coinPackagesPurchased != null) obj.coinPackagesPurchased = coinPackagesPurchased;
+						var tmp3 = tmp4;
+						if (tmp3 != null) obj.coinPackagesPurchased = tmp3;
 						continue;
 					}
 					if (obj == null) {
