@@ -355,7 +355,7 @@ using ProtoBuf.Serializers;
                 }
             return ____result;
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedQuaternion value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedQuaternion value, ProtoWriter writer)
         {
             short x = value.x;
             // A zero component is not written. Read leaves an absent component as it was in the
@@ -364,26 +364,26 @@ using ProtoBuf.Serializers;
             // two bytes in all. A negative component is sign-extended to a 10-byte varint.
             if (x != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Variant, source);
-                ProtoWriter.WriteInt16(x, source);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+                ProtoWriter.WriteInt16(x, writer);
             }
             short y = value.y;
             if (y != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Variant, source);
-                ProtoWriter.WriteInt16(y, source);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+                ProtoWriter.WriteInt16(y, writer);
             }
             short z = value.z;
             if (z != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, source);
-                ProtoWriter.WriteInt16(z, source);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+                ProtoWriter.WriteInt16(z, writer);
             }
             short w = value.w;
             if (w != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Variant, source);
-                ProtoWriter.WriteInt16(w, source);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+                ProtoWriter.WriteInt16(w, writer);
             }
         }
         private static TordeRel.Replay.TordeRelReplay.SerializedQuaternion Read(TordeRel.Replay.TordeRelReplay.SerializedQuaternion ____result, ProtoReader source)
@@ -413,7 +413,7 @@ using ProtoBuf.Serializers;
                 }
             return ____result;
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedRenderer value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedRenderer value, ProtoWriter writer)
         {
             // Only the exact type is accepted and a subclass throws. This model writes no subtype
             // information, so a derived instance could not be restored as its own type.
@@ -425,13 +425,13 @@ using ProtoBuf.Serializers;
             if (isEnabledKeyframes != null)
                 foreach (TordeRel.Replay.TordeRelReplay.BooleanKeyframe enabledKeyframe in isEnabledKeyframes)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                     // StartSubItem reserves the length prefix and EndSubItem fills it in. The two
                     // must pair for every element, or the framing of the following fields is
                     // thrown off.
-                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
-                    Write(enabledKeyframe, source);
-                    ProtoWriter.EndSubItem(token, source);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+                    Write(enabledKeyframe, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             int lightmapIndex = value.lightmapIndex;
             // An index of 65535 is left out of the output. Read sets lightmapIndex only when field
@@ -441,19 +441,19 @@ using ProtoBuf.Serializers;
             // varint.
             if (lightmapIndex != (int) ushort.MaxValue)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Variant, source);
-                ProtoWriter.WriteInt32(lightmapIndex, source);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(lightmapIndex, writer);
             }
             TordeRel.Replay.TordeRelReplay.SerializedVector4 scaleOffset = value.lightmapScaleOffset;
             // Field 3 is always written, even when the scale-offset holds default components.
             // Every renderer message therefore carries it, and Read always reaches case 3 for data
             // from this writer.
-            ProtoWriter.WriteFieldHeader(3, WireType.String, source);
-            SubItemToken token1 = ProtoWriter.StartSubItem(null, source);
-            Write(scaleOffset, source);
-            ProtoWriter.EndSubItem(token1, source);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(null, writer);
+            Write(scaleOffset, writer);
+            ProtoWriter.EndSubItem(token1, writer);
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer value, ProtoWriter writer)
         {
             if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer))
                 TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer), value.GetType());
@@ -461,16 +461,16 @@ using ProtoBuf.Serializers;
             if (blendShapes != null)
                 foreach (TordeRel.Replay.TordeRelReplay.SerializedBlendShape blendShape in blendShapes)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                     // Unlike the other lists, the blend shape itself is passed to StartSubItem
                     // rather than null. This lets the writer detect a blend shape that would end
                     // up containing itself.
-                    SubItemToken token = ProtoWriter.StartSubItem(blendShape, source);
-                    Write(blendShape, source);
-                    ProtoWriter.EndSubItem(token, source);
+                    SubItemToken token = ProtoWriter.StartSubItem(blendShape, writer);
+                    Write(blendShape, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedTransform value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedTransform value, ProtoWriter writer)
         {
             if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedTransform))
                 TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedTransform), value.GetType());
@@ -478,31 +478,31 @@ using ProtoBuf.Serializers;
             if (positionKeyframes != null)
                 foreach (TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe keyframe in positionKeyframes)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
-                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
-                    Write(keyframe, source);
-                    ProtoWriter.EndSubItem(token, source);
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+                    Write(keyframe, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> rotationKeyframes = value.rotationKeyframes;
             if (rotationKeyframes != null)
                 foreach (TordeRel.Replay.TordeRelReplay.QuaternionKeyframe keyframe in rotationKeyframes)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.String, source);
-                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
-                    Write(keyframe, source);
-                    ProtoWriter.EndSubItem(token, source);
+                    ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+                    Write(keyframe, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> scaleKeyframes = value.scaleKeyframes;
             if (scaleKeyframes != null)
                 foreach (TordeRel.Replay.TordeRelReplay.Vector3Keyframe keyframe in scaleKeyframes)
                 {
-                    ProtoWriter.WriteFieldHeader(3, WireType.String, source);
-                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
-                    Write(keyframe, source);
-                    ProtoWriter.EndSubItem(token, source);
+                    ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+                    Write(keyframe, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedUiText value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedUiText value, ProtoWriter writer)
         {
             if (value.GetType() != typeof(TordeRel.Replay.TordeRelReplay.SerializedUiText))
                 TypeModel.ThrowUnexpectedSubtype(typeof(TordeRel.Replay.TordeRelReplay.SerializedUiText), value.GetType());
@@ -510,55 +510,55 @@ using ProtoBuf.Serializers;
             if (textKeyframes != null)
                 foreach (TordeRel.Replay.TordeRelReplay.StringKeyframe textKeyframe in textKeyframes)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.String, source);
-                    SubItemToken token = ProtoWriter.StartSubItem(null, source);
-                    Write(textKeyframe, source);
-                    ProtoWriter.EndSubItem(token, source);
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+                    Write(textKeyframe, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedVector3 value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedVector3 value, ProtoWriter writer)
         {
             // All components are always written, zero or not, each as its own nested Float16
             // message. The reader therefore sees every field, and nothing depends on the starting
             // value.
             ProtoBuf.UnityDataTypes.Float16 x = value.x;
-            ProtoWriter.WriteFieldHeader(1, WireType.String, source);
-            SubItemToken token1 = ProtoWriter.StartSubItem(null, source);
-            Write(x, source);
-            ProtoWriter.EndSubItem(token1, source);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(null, writer);
+            Write(x, writer);
+            ProtoWriter.EndSubItem(token1, writer);
             ProtoBuf.UnityDataTypes.Float16 y = value.y;
-            ProtoWriter.WriteFieldHeader(2, WireType.String, source);
-            SubItemToken token2 = ProtoWriter.StartSubItem(null, source);
-            Write(y, source);
-            ProtoWriter.EndSubItem(token2, source);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            SubItemToken token2 = ProtoWriter.StartSubItem(null, writer);
+            Write(y, writer);
+            ProtoWriter.EndSubItem(token2, writer);
             ProtoBuf.UnityDataTypes.Float16 z = value.z;
-            ProtoWriter.WriteFieldHeader(3, WireType.String, source);
-            SubItemToken token3 = ProtoWriter.StartSubItem(null, source);
-            Write(z, source);
-            ProtoWriter.EndSubItem(token3, source);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            SubItemToken token3 = ProtoWriter.StartSubItem(null, writer);
+            Write(z, writer);
+            ProtoWriter.EndSubItem(token3, writer);
         }
-        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedVector4 value, ProtoWriter source)
+        private static void Write(TordeRel.Replay.TordeRelReplay.SerializedVector4 value, ProtoWriter writer)
         {
             ProtoBuf.UnityDataTypes.Float16 x = value.x;
-            ProtoWriter.WriteFieldHeader(1, WireType.String, source);
-            SubItemToken token1 = ProtoWriter.StartSubItem(null, source);
-            Write(x, source);
-            ProtoWriter.EndSubItem(token1, source);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(null, writer);
+            Write(x, writer);
+            ProtoWriter.EndSubItem(token1, writer);
             ProtoBuf.UnityDataTypes.Float16 y = value.y;
-            ProtoWriter.WriteFieldHeader(2, WireType.String, source);
-            SubItemToken token2 = ProtoWriter.StartSubItem(null, source);
-            Write(y, source);
-            ProtoWriter.EndSubItem(token2, source);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            SubItemToken token2 = ProtoWriter.StartSubItem(null, writer);
+            Write(y, writer);
+            ProtoWriter.EndSubItem(token2, writer);
             ProtoBuf.UnityDataTypes.Float16 z = value.z;
-            ProtoWriter.WriteFieldHeader(3, WireType.String, source);
-            SubItemToken token3 = ProtoWriter.StartSubItem(null, source);
-            Write(z, source);
-            ProtoWriter.EndSubItem(token3, source);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            SubItemToken token3 = ProtoWriter.StartSubItem(null, writer);
+            Write(z, writer);
+            ProtoWriter.EndSubItem(token3, writer);
             ProtoBuf.UnityDataTypes.Float16 w = value.w;
-            ProtoWriter.WriteFieldHeader(4, WireType.String, source);
-            SubItemToken token4 = ProtoWriter.StartSubItem(null, source);
-            Write(w, source);
-            ProtoWriter.EndSubItem(token4, source);
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            SubItemToken token4 = ProtoWriter.StartSubItem(null, writer);
+            Write(w, writer);
+            ProtoWriter.EndSubItem(token4, writer);
         }
     }
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
