@@ -7,10 +7,10 @@ using ProtoBuf.Serializers;
     public sealed partial class BridgeConstructorSerializer : TypeModel {
         /// <summary>
         /// Reads one SerializedParticleSystem up to the end of the current sub-item. When
-        /// ____result is non-null it is filled in place, and fields absent from the data keep their
+        /// obj is non-null it is filled in place, and fields absent from the data keep their
         /// current values.
         /// </summary>
-        private static TordeRel.Replay.TordeRelReplay.SerializedParticleSystem Read(TordeRel.Replay.TordeRelReplay.SerializedParticleSystem ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedParticleSystem Read(TordeRel.Replay.TordeRelReplay.SerializedParticleSystem obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
@@ -20,14 +20,14 @@ using ProtoBuf.Serializers;
                         // The instance is created lazily on the first field of any kind, known or
                         // unknown. It is registered with the reader through NoteObject before any
                         // of its fields are filled.
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
                         source.SkipField();
                         break;
                     case 1:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
-                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> particlesKeyframes = ____result.particlesKeyframes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
+                        List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> particlesKeyframes = obj.particlesKeyframes;
                         List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> oldField = particlesKeyframes;
                         if (particlesKeyframes == null)
                             particlesKeyframes = new List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe>();
@@ -50,30 +50,30 @@ using ProtoBuf.Serializers;
                         // than replacing it.
                         List<TordeRel.Replay.TordeRelReplay.ParticlesKeyframe> keyframes = oldField == particlesKeyframes ? null : particlesKeyframes;
                         if (keyframes != null)
-                            ____result.particlesKeyframes = keyframes;
+                            obj.particlesKeyframes = keyframes;
                         break;
                 }
             // A message with no fields never enters the switch, so the instance is created here.
             // Callers therefore always get a non-null result, even for empty input.
-            if (____result == null)
-                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
-            return ____result;
+            if (obj == null)
+                ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedParticleSystem(), source);
+            return obj;
         }
-        private static TordeRel.Replay.TordeRelReplay.SerializedRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedRenderer ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedRenderer obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
                 switch (field)
                 {
                     default:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
                         source.SkipField();
                         break;
                     case 1:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
-                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> isEnabledKeyframes = ____result.isEnabledKeyframes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> isEnabledKeyframes = obj.isEnabledKeyframes;
                         List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> oldField = isEnabledKeyframes;
                         if (isEnabledKeyframes == null)
                             isEnabledKeyframes = new List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe>();
@@ -89,47 +89,47 @@ using ProtoBuf.Serializers;
                         while (source.TryReadFieldHeader(fieldNumber));
                         List<TordeRel.Replay.TordeRelReplay.BooleanKeyframe> keyframes = oldField == isEnabledKeyframes ? null : isEnabledKeyframes;
                         if (keyframes != null)
-                            ____result.isEnabledKeyframes = keyframes;
+                            obj.isEnabledKeyframes = keyframes;
                         break;
                     case 2:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
                         // Read as a plain varint. When the writer left the field out because it
                         // was 65535, this line never runs.
-                        ____result.lightmapIndex = source.ReadInt32();
+                        obj.lightmapIndex = source.ReadInt32();
                         break;
                     case 3:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
-                        TordeRel.Replay.TordeRelReplay.SerializedVector4 lightmapScaleOffset = ____result.lightmapScaleOffset;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+                        TordeRel.Replay.TordeRelReplay.SerializedVector4 lightmapScaleOffset = obj.lightmapScaleOffset;
                         SubItemToken token1 = ProtoReader.StartSubItem(source);
                         // The current scale-offset is handed to Read and the returned value is
                         // stored back. Components absent from the data keep the values the field
                         // already held.
                         TordeRel.Replay.TordeRelReplay.SerializedVector4 readScaleOffset = Read(lightmapScaleOffset, source);
                         ProtoReader.EndSubItem(token1, source);
-                        ____result.lightmapScaleOffset = readScaleOffset;
+                        obj.lightmapScaleOffset = readScaleOffset;
                         break;
                 }
-            if (____result == null)
-                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
-            return ____result;
+            if (obj == null)
+                ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedRenderer(), source);
+            return obj;
         }
-        private static TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer Read(TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
                 switch (field)
                 {
                     default:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
                         source.SkipField();
                         break;
                     case 1:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
-                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> blendShapes = ____result.blendShapes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
+                        List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> blendShapes = obj.blendShapes;
                         List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> oldField = blendShapes;
                         if (blendShapes == null)
                             blendShapes = new List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape>();
@@ -147,32 +147,32 @@ using ProtoBuf.Serializers;
                         while (source.TryReadFieldHeader(fieldNumber));
                         List<TordeRel.Replay.TordeRelReplay.SerializedBlendShape> shapes = oldField == blendShapes ? null : blendShapes;
                         if (shapes != null)
-                            ____result.blendShapes = shapes;
+                            obj.blendShapes = shapes;
                         break;
                 }
-            if (____result == null)
-                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
-            return ____result;
+            if (obj == null)
+                ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedSkinnedMeshRenderer(), source);
+            return obj;
         }
         /// <summary>
         /// Positions, rotations and scales are three independent repeated fields. Their keyframe
         /// counts need not match, and each list merges into any list already present.
         /// </summary>
-        private static TordeRel.Replay.TordeRelReplay.SerializedTransform Read(TordeRel.Replay.TordeRelReplay.SerializedTransform ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedTransform Read(TordeRel.Replay.TordeRelReplay.SerializedTransform obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
                 switch (field)
                 {
                     default:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
                         source.SkipField();
                         break;
                     case 1:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
-                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes = ____result.positionKeyframes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> positionKeyframes = obj.positionKeyframes;
                         List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> oldPositionKeyframes = positionKeyframes;
                         if (positionKeyframes == null)
                             positionKeyframes = new List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe>();
@@ -188,12 +188,12 @@ using ProtoBuf.Serializers;
                         while (source.TryReadFieldHeader(positionFieldNumber));
                         List<TordeRel.Replay.TordeRelReplay.StuntsPositionKeyframe> assignedPositionKeyframes = oldPositionKeyframes == positionKeyframes ? null : positionKeyframes;
                         if (assignedPositionKeyframes != null)
-                            ____result.positionKeyframes = assignedPositionKeyframes;
+                            obj.positionKeyframes = assignedPositionKeyframes;
                         break;
                     case 2:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
-                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> rotationKeyframes = ____result.rotationKeyframes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> rotationKeyframes = obj.rotationKeyframes;
                         List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> oldRotationKeyframes = rotationKeyframes;
                         if (rotationKeyframes == null)
                             rotationKeyframes = new List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe>();
@@ -209,12 +209,12 @@ using ProtoBuf.Serializers;
                         while (source.TryReadFieldHeader(rotationFieldNumber));
                         List<TordeRel.Replay.TordeRelReplay.QuaternionKeyframe> assignedRotationKeyframes = oldRotationKeyframes == rotationKeyframes ? null : rotationKeyframes;
                         if (assignedRotationKeyframes != null)
-                            ____result.rotationKeyframes = assignedRotationKeyframes;
+                            obj.rotationKeyframes = assignedRotationKeyframes;
                         break;
                     case 3:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
-                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> scaleKeyframes = ____result.scaleKeyframes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+                        List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> scaleKeyframes = obj.scaleKeyframes;
                         List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> oldScaleKeyframes = scaleKeyframes;
                         if (scaleKeyframes == null)
                             scaleKeyframes = new List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe>();
@@ -230,28 +230,28 @@ using ProtoBuf.Serializers;
                         while (source.TryReadFieldHeader(scaleFieldNumber));
                         List<TordeRel.Replay.TordeRelReplay.Vector3Keyframe> assignedScaleKeyframes = oldScaleKeyframes == scaleKeyframes ? null : scaleKeyframes;
                         if (assignedScaleKeyframes != null)
-                            ____result.scaleKeyframes = assignedScaleKeyframes;
+                            obj.scaleKeyframes = assignedScaleKeyframes;
                         break;
                 }
-            if (____result == null)
-                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
-            return ____result;
+            if (obj == null)
+                ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedTransform(), source);
+            return obj;
         }
-        private static TordeRel.Replay.TordeRelReplay.SerializedUiText Read(TordeRel.Replay.TordeRelReplay.SerializedUiText ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedUiText Read(TordeRel.Replay.TordeRelReplay.SerializedUiText obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
                 switch (field)
                 {
                     default:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
                         source.SkipField();
                         break;
                     case 1:
-                        if (____result == null)
-                            ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
-                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> textKeyframes = ____result.textKeyframes;
+                        if (obj == null)
+                            ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
+                        List<TordeRel.Replay.TordeRelReplay.StringKeyframe> textKeyframes = obj.textKeyframes;
                         List<TordeRel.Replay.TordeRelReplay.StringKeyframe> oldField = textKeyframes;
                         if (textKeyframes == null)
                             textKeyframes = new List<TordeRel.Replay.TordeRelReplay.StringKeyframe>();
@@ -267,18 +267,18 @@ using ProtoBuf.Serializers;
                         while (source.TryReadFieldHeader(fieldNumber));
                         List<TordeRel.Replay.TordeRelReplay.StringKeyframe> keyframes = oldField == textKeyframes ? null : textKeyframes;
                         if (keyframes != null)
-                            ____result.textKeyframes = keyframes;
+                            obj.textKeyframes = keyframes;
                         break;
                 }
-            if (____result == null)
-                ProtoReader.NoteObject(____result = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
-            return ____result;
+            if (obj == null)
+                ProtoReader.NoteObject(obj = new TordeRel.Replay.TordeRelReplay.SerializedUiText(), source);
+            return obj;
         }
         /// <summary>
         /// Fills the passed value's components from nested Float16 messages. No instance is created
         /// here, so the caller supplies the value to fill, and the updated value is returned.
         /// </summary>
-        private static TordeRel.Replay.TordeRelReplay.SerializedVector3 Read(TordeRel.Replay.TordeRelReplay.SerializedVector3 ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedVector3 Read(TordeRel.Replay.TordeRelReplay.SerializedVector3 obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
@@ -292,30 +292,30 @@ using ProtoBuf.Serializers;
                     case 1:
                         // Each component is its own length-delimited sub-message rather than a
                         // plain scalar. This matches Write, which always emits all three.
-                        ProtoBuf.UnityDataTypes.Float16 x = ____result.x;
+                        ProtoBuf.UnityDataTypes.Float16 x = obj.x;
                         SubItemToken token1 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readX = Read(x, source);
                         ProtoReader.EndSubItem(token1, source);
-                        ____result.x = readX;
+                        obj.x = readX;
                         break;
                     case 2:
-                        ProtoBuf.UnityDataTypes.Float16 y = ____result.y;
+                        ProtoBuf.UnityDataTypes.Float16 y = obj.y;
                         SubItemToken token2 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readY = Read(y, source);
                         ProtoReader.EndSubItem(token2, source);
-                        ____result.y = readY;
+                        obj.y = readY;
                         break;
                     case 3:
-                        ProtoBuf.UnityDataTypes.Float16 z = ____result.z;
+                        ProtoBuf.UnityDataTypes.Float16 z = obj.z;
                         SubItemToken token3 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readZ = Read(z, source);
                         ProtoReader.EndSubItem(token3, source);
-                        ____result.z = readZ;
+                        obj.z = readZ;
                         break;
                 }
-            return ____result;
+            return obj;
         }
-        private static TordeRel.Replay.TordeRelReplay.SerializedVector4 Read(TordeRel.Replay.TordeRelReplay.SerializedVector4 ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedVector4 Read(TordeRel.Replay.TordeRelReplay.SerializedVector4 obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
@@ -325,35 +325,35 @@ using ProtoBuf.Serializers;
                         source.SkipField();
                         break;
                     case 1:
-                        ProtoBuf.UnityDataTypes.Float16 x = ____result.x;
+                        ProtoBuf.UnityDataTypes.Float16 x = obj.x;
                         SubItemToken token1 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readX = Read(x, source);
                         ProtoReader.EndSubItem(token1, source);
-                        ____result.x = readX;
+                        obj.x = readX;
                         break;
                     case 2:
-                        ProtoBuf.UnityDataTypes.Float16 y = ____result.y;
+                        ProtoBuf.UnityDataTypes.Float16 y = obj.y;
                         SubItemToken token2 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readY = Read(y, source);
                         ProtoReader.EndSubItem(token2, source);
-                        ____result.y = readY;
+                        obj.y = readY;
                         break;
                     case 3:
-                        ProtoBuf.UnityDataTypes.Float16 z = ____result.z;
+                        ProtoBuf.UnityDataTypes.Float16 z = obj.z;
                         SubItemToken token3 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readZ = Read(z, source);
                         ProtoReader.EndSubItem(token3, source);
-                        ____result.z = readZ;
+                        obj.z = readZ;
                         break;
                     case 4:
-                        ProtoBuf.UnityDataTypes.Float16 w = ____result.w;
+                        ProtoBuf.UnityDataTypes.Float16 w = obj.w;
                         SubItemToken token4 = ProtoReader.StartSubItem(source);
                         ProtoBuf.UnityDataTypes.Float16 readW = Read(w, source);
                         ProtoReader.EndSubItem(token4, source);
-                        ____result.w = readW;
+                        obj.w = readW;
                         break;
                 }
-            return ____result;
+            return obj;
         }
         private static void Write(TordeRel.Replay.TordeRelReplay.SerializedQuaternion value, ProtoWriter writer)
         {
@@ -386,7 +386,7 @@ using ProtoBuf.Serializers;
                 ProtoWriter.WriteInt16(w, writer);
             }
         }
-        private static TordeRel.Replay.TordeRelReplay.SerializedQuaternion Read(TordeRel.Replay.TordeRelReplay.SerializedQuaternion ____result, ProtoReader source)
+        private static TordeRel.Replay.TordeRelReplay.SerializedQuaternion Read(TordeRel.Replay.TordeRelReplay.SerializedQuaternion obj, ProtoReader source)
         {
             int field;
             while ((field = source.ReadFieldHeader()) > 0)
@@ -396,22 +396,22 @@ using ProtoBuf.Serializers;
                         source.SkipField();
                         break;
                     case 1:
-                        // A missing component keeps the value already held in ____result. Zeros
+                        // A missing component keeps the value already held in obj. Zeros
                         // are omitted by Write, so the value passed in decides what an absent
                         // field means.
-                        ____result.x = source.ReadInt16();
+                        obj.x = source.ReadInt16();
                         break;
                     case 2:
-                        ____result.y = source.ReadInt16();
+                        obj.y = source.ReadInt16();
                         break;
                     case 3:
-                        ____result.z = source.ReadInt16();
+                        obj.z = source.ReadInt16();
                         break;
                     case 4:
-                        ____result.w = source.ReadInt16();
+                        obj.w = source.ReadInt16();
                         break;
                 }
-            return ____result;
+            return obj;
         }
         private static void Write(TordeRel.Replay.TordeRelReplay.SerializedRenderer value, ProtoWriter writer)
         {
