@@ -20,7 +20,7 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
             if(instance == null) { instance = new global::TordeRel.Replay.TordeRelReplay.SerializedBlendShape(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
             // An existing list is appended to rather than replaced, so reading into a populated
             // instance merges the keyframes.
-            var tmp1000 = instance.weightKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.FloatKeyframe>();
+            var weightKeyframes = instance.weightKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.FloatKeyframe>();
             var oldField = instance.weightKeyframes;
             var oldFieldNumber = source.FieldNumber;
             // Repeated entries arrive as consecutive field-1 headers. TryReadFieldHeader consumes
@@ -32,11 +32,11 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
               var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
               var item = Read(default(global::TordeRel.Replay.TordeRelReplay.FloatKeyframe), source);
               global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-              tmp1000.Add(item);
+              weightKeyframes.Add(item);
             } while (source.TryReadFieldHeader(oldFieldNumber));
             // Assign only when a new list was created, because an existing list has already been
             // filled in place.
-            if(!object.ReferenceEquals(tmp1000, oldField)) instance.weightKeyframes = tmp1000;
+            if(!object.ReferenceEquals(weightKeyframes, oldField)) instance.weightKeyframes = weightKeyframes;
           continue;
         // Unknown field numbers are skipped, so data with extra fields still loads. The instance
         // is still created, so a message holding only unknown fields yields an empty object.
@@ -169,16 +169,16 @@ public sealed partial class BridgeConstructorSerializer : ProtoBuf.Meta.TypeMode
           continue;
         case 4:
             if(instance == null) { instance = new global::TordeRel.Replay.TordeRelReplay.SerializedBridgeLinkColor(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
-            var tmp1008 = instance.colorKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.ColorKeyframe>();
+            var colorKeyframes = instance.colorKeyframes ?? new global::System.Collections.Generic.List<global::TordeRel.Replay.TordeRelReplay.ColorKeyframe>();
             var oldField = instance.colorKeyframes;
             var oldFieldNumber = source.FieldNumber;
             do {
               var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
               var item = Read(default(global::TordeRel.Replay.TordeRelReplay.ColorKeyframe), source);
               global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-              tmp1008.Add(item);
+              colorKeyframes.Add(item);
             } while (source.TryReadFieldHeader(oldFieldNumber));
-            if(!object.ReferenceEquals(tmp1008, oldField)) instance.colorKeyframes = tmp1008;
+            if(!object.ReferenceEquals(colorKeyframes, oldField)) instance.colorKeyframes = colorKeyframes;
           continue;
         default:
             if(instance == null) { instance = new global::TordeRel.Replay.TordeRelReplay.SerializedBridgeLinkColor(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
