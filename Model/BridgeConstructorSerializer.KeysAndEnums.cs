@@ -15,8 +15,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   /// </summary>
   protected override int GetKeyImpl(Type type)
   {
-    int num;
-    return knownTypes.TryGetValue(type, out num) ? num : -1;
+    int key;
+    return knownTypes.TryGetValue(type, out key) ? key : -1;
   }
 
   /// <summary>
@@ -490,7 +490,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
@@ -501,8 +501,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   /// </summary>
   private static BridgeLinkType Read(BridgeLinkType value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 0:
         return BridgeLinkType.Link;
@@ -513,7 +513,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
       case 3:
         return BridgeLinkType.BorderWall;
       default:
-        source.ThrowEnumException(typeof (BridgeLinkType), num);
+        source.ThrowEnumException(typeof (BridgeLinkType), wireValue);
         return BridgeLinkType.Link;
     }
   }
@@ -533,15 +533,15 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(2, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
 
   private static BuildTrackMode Read(BuildTrackMode value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 0:
         return BuildTrackMode.Single;
@@ -550,7 +550,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
       case 2:
         return BuildTrackMode.Multiple;
       default:
-        source.ThrowEnumException(typeof (BuildTrackMode), num);
+        source.ThrowEnumException(typeof (BuildTrackMode), wireValue);
         return BuildTrackMode.Single;
     }
   }
@@ -577,7 +577,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(5, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
@@ -588,8 +588,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   /// </summary>
   private static BridgeSaveDataHeader.Version Read(BridgeSaveDataHeader.Version value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 1:
         return BridgeSaveDataHeader.Version.V_1;
@@ -600,7 +600,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
       case 5:
         return BridgeSaveDataHeader.Version.V_5;
       default:
-        source.ThrowEnumException(typeof (BridgeSaveDataHeader.Version), num);
+        source.ThrowEnumException(typeof (BridgeSaveDataHeader.Version), wireValue);
         // This is the enum's default rather than a listed member, and it is only reached if the
         // throw above does not leave the method.
         return default (BridgeSaveDataHeader.Version);
@@ -619,22 +619,22 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(1, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
 
   private static InstanceType Read(InstanceType value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 0:
         return InstanceType.Editor;
       case 1:
         return InstanceType.Static;
       default:
-        source.ThrowEnumException(typeof (InstanceType), num);
+        source.ThrowEnumException(typeof (InstanceType), wireValue);
         return InstanceType.Editor;
     }
   }
@@ -652,7 +652,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(1, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
@@ -662,13 +662,13 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
   /// </summary>
   private static ReplayHeader.Version Read(ReplayHeader.Version value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 1:
         return ReplayHeader.Version.Initial;
       default:
-        source.ThrowEnumException(typeof (ReplayHeader.Version), num);
+        source.ThrowEnumException(typeof (ReplayHeader.Version), wireValue);
         return default (ReplayHeader.Version);
     }
   }
@@ -753,20 +753,20 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(1, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
 
   private static SerializedProfileHeader.Version Read(SerializedProfileHeader.Version value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 1:
         return SerializedProfileHeader.Version.Version1;
       default:
-        source.ThrowEnumException(typeof (SerializedProfileHeader.Version), num);
+        source.ThrowEnumException(typeof (SerializedProfileHeader.Version), wireValue);
         return default (SerializedProfileHeader.Version);
     }
   }
@@ -789,15 +789,15 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
         ProtoWriter.WriteInt32(2, dest);
         break;
       default:
-        ProtoWriter.ThrowEnumException(dest, (object) obj);
+        ProtoWriter.ThrowEnumException(dest, obj);
         break;
     }
   }
 
   private static ScoringResult Read(ScoringResult value, ProtoReader source)
   {
-    int num = source.ReadInt32();
-    switch (num)
+    int wireValue = source.ReadInt32();
+    switch (wireValue)
     {
       case 0:
         return ScoringResult.ScorePending;
@@ -806,7 +806,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel
       case 2:
         return ScoringResult.ScoreFail;
       default:
-        source.ThrowEnumException(typeof (ScoringResult), num);
+        source.ThrowEnumException(typeof (ScoringResult), wireValue);
         return ScoringResult.ScorePending;
     }
   }
