@@ -52,7 +52,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 			ProtoReader.NoteObject(tmp, reader);
 			obj = tmp;
 		}
-		return (global::SerializedLevelPackage)obj;
+		return obj;
 	}
 	private static void Write(SerializedProfile obj, ProtoWriter writer) {
 		// The exact type is required, so a subclass instance is rejected rather than written with
@@ -411,7 +411,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 			ProtoReader.NoteObject(tmp, reader);
 			obj = tmp;
 		}
-		return (global::SerializedProfile)obj;
+		return obj;
 	}
 	private static void Write(SerializedProfileHeader obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(SerializedProfileHeader)) ThrowUnexpectedSubtype(typeof(SerializedProfileHeader), obj.GetType());
@@ -458,15 +458,14 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 				// loaded as a default.
 				default: reader.ThrowEnumException(typeof(global::SerializedProfileHeader.Version), tmp2); break;
 			}
-			var tmp0_ = tmp0;
-			obj.version = tmp0_;
+			obj.version = tmp0;
 		}
 		if (obj == null) {
 			global::SerializedProfileHeader tmp = new global::SerializedProfileHeader();
 			ProtoReader.NoteObject(tmp, reader);
 			obj = tmp;
 		}
-		return (global::SerializedProfileHeader)obj;
+		return obj;
 	}
 	private static void Write(SerializedReplaySavegame obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(SerializedReplaySavegame)) ThrowUnexpectedSubtype(typeof(SerializedReplaySavegame), obj.GetType());
@@ -615,8 +614,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 							// undefined enum value.
 							default: reader.ThrowEnumException(typeof(global::ScoringResult), scoringValue); break;
 						}
-						var tmp6_ = tmp6;
-						obj.scoringResult = tmp6_;
+						obj.scoringResult = tmp6;
 						continue;
 					}
 					if (obj == null) {
@@ -651,7 +649,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 			ProtoReader.NoteObject(tmp, reader);
 			obj = tmp;
 		}
-		return (global::SerializedReplaySavegame)obj;
+		return obj;
 	}
 	private static void Write(SerializedStatistics obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(SerializedStatistics)) ThrowUnexpectedSubtype(typeof(SerializedStatistics), obj.GetType());
@@ -767,7 +765,7 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 			ProtoReader.NoteObject(tmp, reader);
 			obj = tmp;
 		}
-		return (global::SerializedStatistics)obj;
+		return obj;
 	}
 	private static void Write(SerializedTutorialState obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(SerializedTutorialState)) ThrowUnexpectedSubtype(typeof(SerializedTutorialState), obj.GetType());
