@@ -34,8 +34,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 					ProtoReader.NoteObject(tmp, reader);
 					obj = tmp;
 				}
-				bool tmp2 = reader.ReadBoolean();
-				obj.isUnlocked = tmp2;
+				bool isUnlocked = reader.ReadBoolean();
+				obj.isUnlocked = isUnlocked;
 				continue;
 			}
 			if (obj == null) {
@@ -43,9 +43,9 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 				ProtoReader.NoteObject(tmp, reader);
 				obj = tmp;
 			}
-			string tmp1 = reader.ReadString();
+			string package = reader.ReadString();
 			// A null string leaves the existing package name untouched.
-			if (tmp1 != null) obj.package = tmp1;
+			if (package != null) obj.package = package;
 		}
 		if (obj == null) {
 			global::SerializedLevelPackage tmp = new global::SerializedLevelPackage();
@@ -63,21 +63,21 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 		#pragma warning restore 0168
 		// A null list and an empty list both write nothing, so the reader cannot tell them apart.
 		// Each item is written as a separate field-1 entry, not packed.
-		List<global::SerializedLevelPackage> tmp1 = obj.serializedLevelPackages;
-		if (tmp1 != null) {
-			foreach (var tmp0 in tmp1) {
+		List<global::SerializedLevelPackage> levelPackages = obj.serializedLevelPackages;
+		if (levelPackages != null) {
+			foreach (var levelPackage in levelPackages) {
 				ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-				writeToken = ProtoWriter.StartSubItem(tmp0, writer);
-				Write(tmp0, writer);
+				writeToken = ProtoWriter.StartSubItem(levelPackage, writer);
+				Write(levelPackage, writer);
 				ProtoWriter.EndSubItem(writeToken, writer);
 			}
 		}
-		List<global::SerializedLevel> tmp3 = obj.serializedLevels;
-		if (tmp3 != null) {
-			foreach (var tmp2 in tmp3) {
+		List<global::SerializedLevel> levels = obj.serializedLevels;
+		if (levels != null) {
+			foreach (var level in levels) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-				writeToken = ProtoWriter.StartSubItem(tmp2, writer);
-				Write(tmp2, writer);
+				writeToken = ProtoWriter.StartSubItem(level, writer);
+				Write(level, writer);
 				ProtoWriter.EndSubItem(writeToken, writer);
 			}
 		}
@@ -109,21 +109,21 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 			Write(tmp11, writer);
 			ProtoWriter.EndSubItem(writeToken, writer);
 		}
-		var tmp13 = obj.statistics;
-		if (tmp13 != null) {
+		var statistics = obj.statistics;
+		if (statistics != null) {
 			// Field numbers jump from 6 to 8 and from 10 to 12; a reader meeting 7 or 11 skips the
 			// field.
 			ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
-			writeToken = ProtoWriter.StartSubItem(tmp13, writer);
-			Write(tmp13, writer);
+			writeToken = ProtoWriter.StartSubItem(statistics, writer);
+			Write(statistics, writer);
 			ProtoWriter.EndSubItem(writeToken, writer);
 		}
-		List<global::SerializedTutorialState> tmp15 = obj.tutorialStates;
-		if (tmp15 != null) {
-			foreach (var tmp14 in tmp15) {
+		List<global::SerializedTutorialState> tutorialStates = obj.tutorialStates;
+		if (tutorialStates != null) {
+			foreach (var tutorialState in tutorialStates) {
 				ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
-				writeToken = ProtoWriter.StartSubItem(tmp14, writer);
-				Write(tmp14, writer);
+				writeToken = ProtoWriter.StartSubItem(tutorialState, writer);
+				Write(tutorialState, writer);
 				ProtoWriter.EndSubItem(writeToken, writer);
 			}
 		}
@@ -145,11 +145,11 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 				ProtoWriter.EndSubItem(writeToken, writer);
 			}
 		}
-		var tmp21 = obj.ratingButtonClicked;
-		if (tmp21 != null) {
+		var ratingButtonClicked = obj.ratingButtonClicked;
+		if (ratingButtonClicked != null) {
 			ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
-			writeToken = ProtoWriter.StartSubItem(tmp21, writer);
-			Write(tmp21, writer);
+			writeToken = ProtoWriter.StartSubItem(ratingButtonClicked, writer);
+			Write(ratingButtonClicked, writer);
 			ProtoWriter.EndSubItem(writeToken, writer);
 		}
 	}
@@ -469,29 +469,29 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 	}
 	private static void Write(SerializedReplaySavegame obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(SerializedReplaySavegame)) ThrowUnexpectedSubtype(typeof(SerializedReplaySavegame), obj.GetType());
-		var tmp0 = obj.id;
-		if (tmp0 != null) {
+		var id = obj.id;
+		if (id != null) {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-			ProtoWriter.WriteString(tmp0, writer);
+			ProtoWriter.WriteString(id, writer);
 		}
-		var tmp1 = obj.name;
-		if (tmp1 != null) {
+		var name = obj.name;
+		if (name != null) {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-			ProtoWriter.WriteString(tmp1, writer);
+			ProtoWriter.WriteString(name, writer);
 		}
-		var tmp3 = obj.lastWriteTimeTicks;
+		var ticks = obj.lastWriteTimeTicks;
 		// Zero ticks are omitted, so a record whose time is zero reads back with the object's
 		// existing value.
-		if (tmp3 != 0) {
+		if (ticks != 0) {
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-			ProtoWriter.WriteInt64(tmp3, writer);
+			ProtoWriter.WriteInt64(ticks, writer);
 		}
-		var tmp5 = obj.scoringResult;
+		var scoringResult = obj.scoringResult;
 		// A value equal to the enum's zero is omitted. The three known members map to wire values
 		// 0, 1 and 2; any other value throws.
-		if (tmp5 != 0) {
+		if (scoringResult != 0) {
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-			switch (tmp5) {
+			switch (scoringResult) {
 				case global::ScoringResult.ScorePending:
 					ProtoWriter.WriteInt32(0, writer);
 					break;
@@ -503,45 +503,45 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 					break;
 				default:
 					#pragma warning disable 0168
-					ProtoWriter.ThrowEnumException(writer, tmp5); // throws
+					ProtoWriter.ThrowEnumException(writer, scoringResult); // throws
 					#pragma warning restore 0168
 					break;
 			}
 		}
-		var tmp7 = obj.score;
-		if (tmp7 != 0) {
+		var score = obj.score;
+		if (score != 0) {
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			// Written as a plain varint: a score of 300 takes two bytes, while a negative score is
 			// sign-extended and takes ten.
-			ProtoWriter.WriteInt32(tmp7, writer);
+			ProtoWriter.WriteInt32(score, writer);
 		}
-		var tmp9 = obj.positionMin;
+		var positionMin = obj.positionMin;
 		// Bounds are optional. When absent, nothing is written and the reader keeps the existing
 		// positionMin/positionMax.
-		if (tmp9 != null) {
+		if (positionMin != null) {
 			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
 			#pragma warning disable 0168
 			SubItemToken writeToken;
 			#pragma warning restore 0168
-			writeToken = ProtoWriter.StartSubItem(tmp9, writer);
-			Write(tmp9, writer);
+			writeToken = ProtoWriter.StartSubItem(positionMin, writer);
+			Write(positionMin, writer);
 			ProtoWriter.EndSubItem(writeToken, writer);
 		}
-		var tmp11 = obj.positionMax;
-		if (tmp11 != null) {
+		var positionMax = obj.positionMax;
+		if (positionMax != null) {
 			ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
 			#pragma warning disable 0168
 			SubItemToken writeToken;
 			#pragma warning restore 0168
-			writeToken = ProtoWriter.StartSubItem(tmp11, writer);
-			Write(tmp11, writer);
+			writeToken = ProtoWriter.StartSubItem(positionMax, writer);
+			Write(positionMax, writer);
 			ProtoWriter.EndSubItem(writeToken, writer);
 		}
 	}
 	private static global::SerializedReplaySavegame Read(global::SerializedReplaySavegame obj, ProtoReader reader) {
 		// Holds the decoded enum between the switch and the assignment. It keeps its last value
 		// across loop iterations.
-		global::ScoringResult tmp6 = default;
+		global::ScoringResult scoringResult = default;
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0) {
 			if (fieldNumber != 1) {
@@ -607,14 +607,14 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 						}
 						int scoringValue = reader.ReadInt32();
 						switch (scoringValue) {
-							case 0: tmp6 = global::ScoringResult.ScorePending; break;
-							case 1: tmp6 = global::ScoringResult.ScoreSuccess; break;
-							case 2: tmp6 = global::ScoringResult.ScoreFail; break;
+							case 0: scoringResult = global::ScoringResult.ScorePending; break;
+							case 1: scoringResult = global::ScoringResult.ScoreSuccess; break;
+							case 2: scoringResult = global::ScoringResult.ScoreFail; break;
 							// Out-of-range wire values, e.g. 3, throw instead of becoming an
 							// undefined enum value.
 							default: reader.ThrowEnumException(typeof(global::ScoringResult), scoringValue); break;
 						}
-						obj.scoringResult = tmp6;
+						obj.scoringResult = scoringResult;
 						continue;
 					}
 					if (obj == null) {
@@ -653,39 +653,39 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 	}
 	private static void Write(SerializedStatistics obj, ProtoWriter writer) {
 		if(obj.GetType() != typeof(SerializedStatistics)) ThrowUnexpectedSubtype(typeof(SerializedStatistics), obj.GetType());
-		var tmp0 = obj.flips;
+		var flips = obj.flips;
 		// All counters follow the same rule: zero is not written, and on read a missing field
 		// leaves the current value.
-		if (tmp0 != 0) {
+		if (flips != 0) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(tmp0, writer);
+			ProtoWriter.WriteInt32(flips, writer);
 		}
-		var tmp1 = obj.pickupDestructions;
-		if (tmp1 != 0) {
+		var pickupDestructions = obj.pickupDestructions;
+		if (pickupDestructions != 0) {
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(tmp1, writer);
+			ProtoWriter.WriteInt32(pickupDestructions, writer);
 		}
-		var tmp2 = obj.collectedGreenStars;
-		if (tmp2 != 0) {
+		var collectedGreenStars = obj.collectedGreenStars;
+		if (collectedGreenStars != 0) {
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(tmp2, writer);
+			ProtoWriter.WriteInt32(collectedGreenStars, writer);
 		}
-		var tmp3 = obj.destructionScore;
-		if (tmp3 != 0) {
+		var destructionScore = obj.destructionScore;
+		if (destructionScore != 0) {
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(tmp3, writer);
+			ProtoWriter.WriteInt32(destructionScore, writer);
 		}
-		var tmp4 = obj.redExplosiveBarrelsDestroyed;
-		if (tmp4 != 0) {
+		var redExplosiveBarrelsDestroyed = obj.redExplosiveBarrelsDestroyed;
+		if (redExplosiveBarrelsDestroyed != 0) {
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(tmp4, writer);
+			ProtoWriter.WriteInt32(redExplosiveBarrelsDestroyed, writer);
 		}
-		var tmp5 = obj.airTime;
+		var airTime = obj.airTime;
 		// A zero TimeSpan is omitted. Others are written by BclHelpers as a length-delimited
 		// sub-message, hence WireType.String.
-		if (tmp5 != default(TimeSpan)) {
+		if (airTime != default(TimeSpan)) {
 			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
-			BclHelpers.WriteTimeSpan(tmp5, writer);
+			BclHelpers.WriteTimeSpan(airTime, writer);
 		}
 	}
 	private static global::SerializedStatistics Read(global::SerializedStatistics obj, ProtoReader reader) {
@@ -712,8 +712,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 								}
 								// Must use BclHelpers to match the write side; a plain integer
 								// read would misparse the nested message.
-								var tmp6 = BclHelpers.ReadTimeSpan(reader);
-								obj.airTime = tmp6;
+								var airTime = BclHelpers.ReadTimeSpan(reader);
+								obj.airTime = airTime;
 								continue;
 							}
 							if (obj == null) {
@@ -721,8 +721,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 								ProtoReader.NoteObject(tmp, reader);
 								obj = tmp;
 							}
-							var tmp5 = reader.ReadInt32();
-							obj.redExplosiveBarrelsDestroyed = tmp5;
+							var redExplosiveBarrelsDestroyed = reader.ReadInt32();
+							obj.redExplosiveBarrelsDestroyed = redExplosiveBarrelsDestroyed;
 							continue;
 						}
 						if (obj == null) {
@@ -730,8 +730,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 							ProtoReader.NoteObject(tmp, reader);
 							obj = tmp;
 						}
-						var tmp4 = reader.ReadInt32();
-						obj.destructionScore = tmp4;
+						var destructionScore = reader.ReadInt32();
+						obj.destructionScore = destructionScore;
 						continue;
 					}
 					if (obj == null) {
@@ -739,8 +739,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 						ProtoReader.NoteObject(tmp, reader);
 						obj = tmp;
 					}
-					var tmp3 = reader.ReadInt32();
-					obj.collectedGreenStars = tmp3;
+					var collectedGreenStars = reader.ReadInt32();
+					obj.collectedGreenStars = collectedGreenStars;
 					continue;
 				}
 				if (obj == null) {
@@ -748,8 +748,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 					ProtoReader.NoteObject(tmp, reader);
 					obj = tmp;
 				}
-				var tmp2 = reader.ReadInt32();
-				obj.pickupDestructions = tmp2;
+				var pickupDestructions = reader.ReadInt32();
+				obj.pickupDestructions = pickupDestructions;
 				continue;
 			}
 			if (obj == null) {
@@ -757,8 +757,8 @@ public sealed partial class BridgeConstructorSerializer : TypeModel {
 				ProtoReader.NoteObject(tmp, reader);
 				obj = tmp;
 			}
-			var tmp1 = reader.ReadInt32();
-			obj.flips = tmp1;
+			var flips = reader.ReadInt32();
+			obj.flips = flips;
 		}
 		if (obj == null) {
 			global::SerializedStatistics tmp = new global::SerializedStatistics();
