@@ -282,12 +282,12 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 					ProtoReader.NoteObject(record2, reader);
 					obj = record2;
 				}
-				int num = reader.ReadInt32();
+				int wireValue = reader.ReadInt32();
 				// Only wire value 1 is accepted; any other version number raises an error instead
 				// of being skipped, unlike unknown fields.
-				if (num != 1)
+				if (wireValue != 1)
 				{
-					reader.ThrowEnumException(typeof(XBPlayerPrefsProfileHeader.Version), num);
+					reader.ThrowEnumException(typeof(XBPlayerPrefsProfileHeader.Version), wireValue);
 				}
 				else
 				{
@@ -517,10 +517,10 @@ public sealed class XBoxPlayerPrefsSerializer : TypeModel
 	{
 		XBPlayerPrefsProfileHeader.Version result = default(XBPlayerPrefsProfileHeader.Version);
 		// No field header is read here; the value is taken directly from the current position.
-		int num = reader.ReadInt32();
-		if (num != 1)
+		int wireValue = reader.ReadInt32();
+		if (wireValue != 1)
 		{
-			reader.ThrowEnumException(typeof(XBPlayerPrefsProfileHeader.Version), num);
+			reader.ThrowEnumException(typeof(XBPlayerPrefsProfileHeader.Version), wireValue);
 		}
 		else
 		{
